@@ -1,0 +1,31 @@
+namespace ObtaTix.Player_Dir
+{
+    /// <summary>
+    /// Values follow declaration order starting at zero, so reordering shifts any mapping keyed by
+    /// the number.
+    /// </summary>
+    public enum GamePadButtonType
+    {
+        Confirm,
+        Back,
+        DPadLeft,
+        DPadRight,
+        DPadUp,
+        DPadDown,
+        AnyLeft,
+        AnyRight,
+        AnyUp,
+        AnyDown,
+        Start_Pause,
+        FireStandardWeapon,
+        FireStandardLeftShot,
+        FireRightShot,
+        ShieldAbsorbActive,
+        Spawn,
+        GoShop,
+        /// <summary>
+        /// Count equals the number of actions and stays correct only while it remains last.
+        /// </summary>
+        Count
+    }
+}
