@@ -14,7 +14,6 @@ using Spring.Comms.Response;
 using Spring.Comms.Interface;
 using Spring.Comms.Core.Region;
 using Spring.Comms.Core.GameEvents;
-using Spring.Comms.Versions.k3;
 
 namespace Spring.Comms
 {   
@@ -39,10 +38,10 @@ namespace Spring.Comms
         internal RequestPumpManager PumpMgr;
         internal RequestManager CRM;        
         
-        internal RijndaelManaged GeneralRijin;
+        internal Rijndael GeneralRijin;
         internal byte[] GeneralRijinHashKey;        
 
-        internal RijndaelManaged UserRijin;
+        internal Rijndael UserRijin;
         internal byte[] UserRijinHashKey;
 
         internal volatile string GeneralUserHashKey = "GENERAL_USER_HASH_KEY_PLACEHOLDER";

@@ -38,7 +38,7 @@ namespace Spring.Comms.Utils
             Rfc2898DeriveBytes password = new Rfc2898DeriveBytes(passwordBytes, saltBytes, 4096);
             byte[] keyBytes = password.GetBytes(keysize / 8);
 
-            RijndaelManaged symmetricKey = new RijndaelManaged();
+            Rijndael symmetricKey = new Rijndael256();
             symmetricKey.BlockSize = keysize;
             symmetricKey.KeySize = keysize;
             symmetricKey.Mode = CipherMode.CBC;
@@ -87,7 +87,7 @@ namespace Spring.Comms.Utils
             Rfc2898DeriveBytes password = new Rfc2898DeriveBytes(passwordBytes, saltBytes, 4096);
             byte[] keyBytes = password.GetBytes(keysize / 8);
 
-            RijndaelManaged symmetricKey = new RijndaelManaged();
+            Rijndael symmetricKey = new Rijndael256();
             symmetricKey.Padding = PaddingMode.PKCS7;
             symmetricKey.Mode = CipherMode.CBC;
             symmetricKey.BlockSize = keysize;
@@ -108,7 +108,7 @@ namespace Spring.Comms.Utils
             byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
             // Start decrypting.
-            int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+            int decryptedByteCount = cryptoStream.ReadAtLeast(plainTextBytes, plainTextBytes.Length, false);
 
             // Close both streams.
             memoryStream.Close();
@@ -128,13 +128,13 @@ namespace Spring.Comms.Utils
         private static byte[] initVectorBytes = Encoding.UTF8.GetBytes(initVector);
         private static byte[] plainSalt = Encoding.UTF8.GetBytes("SALT_PLACEHOLDER");
 
-        public static RijndaelManaged GetRijndaelManaged(String inCommunicationKey, ref byte[] inPassword)
+        public static Rijndael GetRijndaelManaged(String inCommunicationKey, ref byte[] inPassword)
         {
             byte[] CommKeyBytes = Encoding.UTF8.GetBytes(inCommunicationKey);
             Rfc2898DeriveBytes password = new Rfc2898DeriveBytes(CommKeyBytes, plainSalt, 4096);
             inPassword = password.GetBytes(keysize / 8);
 
-            RijndaelManaged symmetricKey = new RijndaelManaged();
+            Rijndael symmetricKey = new Rijndael256();
             symmetricKey.Padding = PaddingMode.PKCS7;
             symmetricKey.Mode = CipherMode.CBC;
             symmetricKey.BlockSize = keysize;
@@ -144,7 +144,7 @@ namespace Spring.Comms.Utils
         }
 
         //encrypt
-        public static string Encrypt(string encryptingText, RijndaelManaged inRijn, ref byte[] inPassword)
+        public static string Encrypt(string encryptingText, Rijndael inRijn, ref byte[] inPassword)
         {
 
 
@@ -180,7 +180,7 @@ namespace Spring.Comms.Utils
             return Convert.ToBase64String(cipherTextBytes);
         }
 
-        public static string Decrypt(string cipherText, RijndaelManaged inRijn, ref byte[] inPassword)
+        public static string Decrypt(string cipherText, Rijndael inRijn, ref byte[] inPassword)
         {
             // Generate decryptor from the existing key bytes and initialization vector.
             // Key size will be defined based on the number of the key bytes.
@@ -208,7 +208,7 @@ namespace Spring.Comms.Utils
                 byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
                 // Start decrypting.
-                int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                int decryptedByteCount = cryptoStream.ReadAtLeast(plainTextBytes, plainTextBytes.Length, false);
 
                 // Close both streams.
                 memoryStream.Close();
