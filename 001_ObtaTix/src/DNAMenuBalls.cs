@@ -21,7 +21,7 @@ namespace ObtaTix
         /// Y is both the level index within the world and the vertical slot; its last digit sets
         /// the starting spin phase so neighbours differ.
         /// </summary>
-        public DNAMenuBalls(int Y, Random Rnd, int CurrentWorld, Game1.StructMissionInfo[] LevelScores, int TotalKnowledge, Game1 Game1Instance, bool menuballs)
+        public DNAMenuBalls(int Y, Random Rnd, int CurrentWorld, Game1.StructMissionInfo[] LevelScores, int TotalKnowledge, Game1 Game1Instance, bool menuballs = false)
         {
             YPosition = Y;
 

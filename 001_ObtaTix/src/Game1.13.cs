@@ -8,7 +8,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 using ObtaTix.Player_Dir;
-using TRC_Helper_Andriod;
+using ObtaTix.Engine.Localization;
 
 
 namespace ObtaTix
@@ -61,7 +61,7 @@ namespace ObtaTix
         /// with true, ThisScore is tested instead, which lets a pending score be ranked before it
         /// is saved.
         /// </summary>
-        public int GetRank(int ThisWorld, int Level, int ThisScore, bool TestWithScore)
+        public int GetRank(int ThisWorld, int Level, int ThisScore, bool TestWithScore = false)
         {
             int ThisRank = 0;
             float ThisPercent = 0;

@@ -3,22 +3,14 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Spring.Comms;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Animation2D;
-using ObtaTix.Effects;
-using ObtaTix.Animation2D_Texture;
-using ObtaTix.Text;
+using Localization = ObtaTix.Engine.Localization;
 using ObtaTix.ContollerNavigation;
-using ObtaTix.Tutorialisation;
-using ObtaTix.GridInteractions;
-using ObtaTix.GameData_SubClasses;
 using SEngine;
-using SEngine.SocialManager;
 
 #endregion // Using Statements
 namespace ObtaTix
@@ -161,9 +153,9 @@ namespace ObtaTix
                 if (UnlockedKnowledgeBonus > 0)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Bonus Multiplier x ", 116) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, isbig: true);
+                        DrawJustifiedText(Localization.Localization.GetText("Bonus Multiplier x ", 116) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                     else
-                        DrawJustifiedText(Localize(StringID.ResultsBonusMult) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, isbig: true);
+                        DrawJustifiedText(Localize(StringID.ResultsBonusMult) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                 }
             }
             /// SCORES

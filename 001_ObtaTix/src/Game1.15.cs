@@ -3,29 +3,20 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using Android.Content;
-using Android.OS;
-using Android.App;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 using TRC_Helper;
 
-using Spring.Io;
-using SocialManager;
-using SocialManager.Leaderboard;
 
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using ObtaTix.Engine;
 
-using Android.Bluetooth;
 
 
 
 
 
-using ObtaTix.QuestSystem.GameStates;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Engine.ScriptedActionSequences;
 
 using ObtaTix.ContollerNavigation;
 

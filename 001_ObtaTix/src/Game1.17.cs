@@ -6,8 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using SocialManager.SocialData;
-using SocialManager;
 namespace ObtaTix
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game

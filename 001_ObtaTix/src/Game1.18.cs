@@ -1,11 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using ObtaTix.Player_Dir;
-using ObtaTix.Input;
 using ObtaTix.ContollerNavigation;
 using ObtaTix.Engine.Localization;
 

@@ -412,7 +412,7 @@ namespace ObtaTix
         }
 
         //Based On A Bunch Of Random For Auditory Flavor
-        public void PlayButtonSound(int PassedInNumber, bool UsePassedInNumber, bool menu, float Picth = 0, float VolMod = 1)
+        public void PlayButtonSound(int PassedInNumber, bool UsePassedInNumber, bool menu = false, float Picth = 0, float VolMod = 1)
         {
             // This forwards with OverrideRnd false and OverridendValue 0.
             PlayButtonSound(PassedInNumber, UsePassedInNumber, menu, false, 0, Picth, VolMod);

@@ -7,15 +7,9 @@ using System;
 using System.IO.IsolatedStorage;
 using SEngine;
 using SEngine.Localization;
-using Java.Lang;
-using SEngine.Textures;
-using SEngine.Textures.Extensions;
-using Android.OS;
-using SocialManager;
 using ObtaTix.Engine;
 using ObtaTix.Engine.Localization;
 using System.Linq;
-using ObtaTix.Base_Obbenex;
 
 namespace ObtaTix {
     public partial class Game1 : Game {

@@ -2,19 +2,11 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
-using SpringEngine;
-using SpringEngineAndroid;
-using Microsoft.Xna.Framework.Net;
-using SpringEngine.Views.Layers;
-using MultiSocialManager;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using TRC_Helper_Andriod;
 
 namespace ObtaTix
 {

@@ -146,7 +146,7 @@ namespace ObtaTix
                 this.levelcomplete = true;
                 // This copies the time after the unlock bonus has been added. TimeRemainingScale
                 // therefore starts from the bonus-adjusted total.
-                Game1.TimeRemainingScale = Game1.TimeRemaining;
+                TimeRemainingScale = Game1.TimeRemaining;
                 this.CurrentScore = 0f;
                 foreach (TimerFadeout timerfadeout in this.timerfadeout)
                 {
@@ -248,7 +248,7 @@ namespace ObtaTix
                     this.levelscomplete = 0;
                     this.LevelActiveWonOrFailed = 0;
                     this.levelcomplete = true;
-                    Game1.TimeRemainingScale = Game1.TimeRemaining;
+                    TimeRemainingScale = Game1.TimeRemaining;
                     this.CurrentScore = 0f;
                     foreach (TimerFadeout timerfadeoute in this.timerfadeout)
                     {

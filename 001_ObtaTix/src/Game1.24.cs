@@ -2,16 +2,13 @@ using Spring.Comms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
 using System.Runtime;
-using Android.Content.Res;
 
-using SEngineLite.SEngineLiteMisc;
 
 
 namespace ObtaTix

@@ -6,14 +6,8 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
-using ObtaTix.Misson_Mode;
 using ObtaTix.Audio;
-using ObtaTix.SaveLoad;
-using ObtaTix.Replay;
-using ObtaTix.InternetScore;
-using Microsoft.Xna.Framework.Net; 
 
-using ObtaTix.Dailychallenge;
 
 
 namespace ObtaTix

@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 
-using Comms;
-using SocialChart;
 namespace ObtaTix
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game

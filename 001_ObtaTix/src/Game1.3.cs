@@ -1,10 +1,4 @@
 using System;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Spring.Comms;
 
 using Microsoft.Xna.Framework;
@@ -15,7 +9,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using SEngine;
 
-using SocialManager;
 
 namespace ObtaTix
 {
@@ -200,7 +193,7 @@ namespace ObtaTix
         /// Location. The shifted point is built from the local copy of the Location struct, so the
         /// caller's vector is never changed.
         /// </summary>
-        public   void DrawVerticalCentredTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified)
+        public   void DrawVerticalCentredTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow = false, bool RightJustified = false)
         {
             //Measure the stringToDraw
 
@@ -214,7 +207,7 @@ namespace ObtaTix
         /// <summary>
         /// This overload always upper-cases the text.
         /// </summary>
-        public   void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified)
+        public   void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow = false, bool RightJustified = false)
         {
             DrawTextWithDropShadow(  stringToDraw,   scale,  Location,  clr,  Alpha,  ThisFont,  spritebatch,  ScreenResolution,  DrawWithDropShadow,  RightJustified,  true);
         }
@@ -381,7 +374,7 @@ namespace ObtaTix
         /// Centres the text on Location using half its measured size times scale. A null string
         /// skips the measuring and the final draw.
         /// </summary>
-        public   void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow,bool Uppercase)
+        public   void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow = false,bool Uppercase = true)
         {
             if (Uppercase == true)
             {

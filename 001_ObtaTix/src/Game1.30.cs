@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 
 using ObtaTix.ContollerNavigation;
-using ObtaTix.Leaderboards;
 using ObtaTix.Player_Dir;
-using ObtaTix.Sound;
-using SEngine.XNA;
 
 namespace ObtaTix
 {

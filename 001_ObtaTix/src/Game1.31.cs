@@ -3,21 +3,12 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 using System.Runtime.CompilerServices;
-using ObtaTix.Spring.Gamer;
-using ObtaTix.Spring.util;
-using ObtaTix.Android;
 using ObtaTix.Engine;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Engine.Core;
-using Android.Content.Res;
-using Android.Runtime;
 using System.Security.Cryptography;
 
 namespace ObtaTix
@@ -140,9 +131,9 @@ namespace ObtaTix
                         // random tint that is then halved. For example, Next(40, 60) can give 59,
                         // which becomes 59/255/2, about 0.116, and then 29 after the scale to
                         // bytes.
-                        FB = (float)this.Rnd.Next(40, 60) / 255f;
-                        FG = (float)this.Rnd.Next(30, 40) / 255f;
-                        FR = (float)this.Rnd.Next(5, 12) / 255f;
+                        FB = (float)Rnd.Next(40, 60) / 255f;
+                        FG = (float)Rnd.Next(30, 40) / 255f;
+                        FR = (float)Rnd.Next(5, 12) / 255f;
                         FB /= 2f;
                         FG /= 2f;
                         FR /= 2f;
@@ -155,9 +146,9 @@ namespace ObtaTix
                         // Each channel is scaled by its own random factor in [0.1, 0.45). Effects
                         // therefore vary in both brightness and hue around the world theme instead
                         // of all sharing one colour.
-                        FB *= (float)(this.Rnd.NextDouble() * 0.35 + 0.1);
-                        FG *= (float)(this.Rnd.NextDouble() * 0.35 + 0.1);
-                        FR *= (float)(this.Rnd.NextDouble() * 0.35 + 0.1);
+                        FB *= (float)(Rnd.NextDouble() * 0.35 + 0.1);
+                        FG *= (float)(Rnd.NextDouble() * 0.35 + 0.1);
+                        FR *= (float)(Rnd.NextDouble() * 0.35 + 0.1);
                     }
                     // Floor truncates toward the lower byte, so a channel of 0.25 gives 63, not
                     // 64. With the multipliers above, each channel ends up between 10% and 45% of
@@ -190,7 +181,7 @@ namespace ObtaTix
         /// to [min, max]. A step can pass the target, and the next frame then steps back, so it may
         /// wobble around the target rather than settle on it exactly.
         /// </summary>
-        public void UpdateBlend(ref float Value, float TargetValue, float min, float max, float speed)
+        public void UpdateBlend(ref float Value, float TargetValue, float min = 0, float max = 1, float speed = 2)
         {
             if (Value != TargetValue)
             {
@@ -214,20 +205,20 @@ namespace ObtaTix
             }
             if (ObbenexRush)
             {
-                this.Sprite03Rect = this.whitepixel;
-                this.LeveleffectsSprite03 = this.EffectAtlus01;
+                Sprite03Rect = whitepixel;
+                this.LeveleffectsSprite03 = EffectAtlus01;
             }
             else
             {
-                this.Sprite03Rect = this.QuarterCircle;
-                this.LeveleffectsSprite03 = this.EffectAtlus02;
+                Sprite03Rect = QuarterCircle;
+                this.LeveleffectsSprite03 = EffectAtlus02;
             }
             int num3 = 0;
             // One random tint is shared by all the shapes in a single setup, so every menu
             // background is uniform but differs from one setup to the next.
-            int num4 = this.Rnd.Next(0, 10);
-            int num5 = this.Rnd.Next(0, 10);
-            int num6 = this.Rnd.Next(40, 70);
+            int num4 = Rnd.Next(0, 10);
+            int num5 = Rnd.Next(0, 10);
+            int num6 = Rnd.Next(40, 70);
             foreach (Leveleffects wildeffect2 in this.leveleffects)
             {
                 // Only effects with indices 2 to 80 are used as drifting shapes. Index 0, index 1
@@ -235,19 +226,19 @@ namespace ObtaTix
                 // entries for all 79 shapes to appear.
                 if (num3 >= 2 && num3 <= 80)
                 {
-                    wildeffect2.DrawRect = this.Sprite03Rect;
+                    wildeffect2.DrawRect = Sprite03Rect;
                     wildeffect2.Sprite = this.LeveleffectsSprite03;
                     wildeffect2.roundnumberwhenactive = 0;
                     wildeffect2.colourspeed = 20;
-                    this.rnd = this.Rnd.Next(50, 100);
+                    this.rnd = Rnd.Next(50, 100);
                     // The random 50 to 99 divided by 20000 gives a tiny base scale of 0.0025 to
                     // 0.005. It is sized for a large atlas texture, and rush mode multiplies it up
                     // further below.
                     wildeffect2.scale = new Vector2((float)this.rnd / 20000f, (float)this.rnd / 20000f);
-                    this.rnd = this.Rnd.Next(0, 800);
+                    this.rnd = Rnd.Next(0, 800);
                     // Positions are drawn from an 800 by 480 area, which is the virtual screen the
                     // shapes are placed on.
-                    this.rnd2 = this.Rnd.Next(0, 480);
+                    this.rnd2 = Rnd.Next(0, 480);
                     wildeffect2.location = new Vector2((float)this.rnd, (float)this.rnd2);
                     wildeffect2.origin = new Vector2((float)(this.LeveleffectsSprite03.Width / 2), (float)(this.LeveleffectsSprite03.Width / 2));
                     wildeffect2.SetAllColours(0, 0, 0, num4, num5, num6);
@@ -259,9 +250,9 @@ namespace ObtaTix
                     wildeffect2.drawtorectangle = false;
                     // Each direction component is uniform in [-30, 29], so a shape can drift
                     // either way on each axis or nearly stand still.
-                    int num = this.Rnd.Next(0, 60);
+                    int num = Rnd.Next(0, 60);
                     num -= 30;
-                    int num7 = this.Rnd.Next(0, 60);
+                    int num7 = Rnd.Next(0, 60);
                     num7 -= 30;
                     wildeffect2.DirVector = new Vector2((float)num7, (float)num);
                     wildeffect2.active = true;
@@ -273,7 +264,7 @@ namespace ObtaTix
                         // In rush mode shapes become stretched points: X is multiplied by 40 to 99
                         // and Y by 20 to 59, then by 7 and 10. For example, a base of 0.004 with
                         // 80 and 40 ends up at about (22.4, 11.2).
-                        wildeffect2.scale = new Vector2(wildeffect2.scale.X * (float)this.Rnd.Next(40, 100), wildeffect2.scale.Y * (float)this.Rnd.Next(20, 60));
+                        wildeffect2.scale = new Vector2(wildeffect2.scale.X * (float)Rnd.Next(40, 100), wildeffect2.scale.Y * (float)Rnd.Next(20, 60));
                         wildeffect2.scale *= 7f;
                         wildeffect2.DirVector.Y = wildeffect2.DirVector.Y * 0.5f;
                         float TargetR = 0;
@@ -543,7 +534,7 @@ namespace ObtaTix
 
                         // The button X is shifted by MenuOrigin.X, but Y is not, because the menu
                         // only pans sideways.
-                        WithinButton = Spring.util.MathStuff.CheckPointCollision(true, new Vector2((PerkButtonPositions[i].X) + MenuOrigin.X, (PerkButtonPositions[i].Y) + ContainerAdjust.Y), 1, SizeX, SizeY, TapLocation);
+                        WithinButton = MathStuff.CheckPointCollision(true, new Vector2((PerkButtonPositions[i].X) + MenuOrigin.X, (PerkButtonPositions[i].Y) + ContainerAdjust.Y), 1, SizeX, SizeY, TapLocation);
 
                         if (WithinButton)
                         {

@@ -3,37 +3,13 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using ObtaTix.Engine.Sprite;
-using ObtaTix.Engine.Actor;
-using ObtaTix.Engine.Helper;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Engine.Physics;
-using ObtaTix.Engine.Audio;
-using ObtaTix.Engine.SThree;
-using ObtaTix.Engine.Effects;
 
-using Xamarin;
-using Shader = ObtaTix.Engine.Effects.Shader;
-using Xamarin.Social;
-using Xamarin.Social.Services;
-using Spring.Social.Facebook;
-using Spring.Social.Facebook.Api;
 using Thread = System.Threading.Thread;
-using Android.Widget;
-using Spring.Social.OAuth1;
-using Microsoft.Xna.Framework.Storage;
-using Android.Util;
-using Android.Content;
-using Android.App;
 
-using Org.Apache.Http;
-using Org.Apache.Http.Impl.Client;
-using Org.Apache.Http.Client.Methods;
-using ObtaTix.Engine.Utils;
 #if __ANDROID__
 using Space_Maths_Invaders.Droid;
 using Android.Net;

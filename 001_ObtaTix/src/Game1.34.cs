@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -11,18 +10,9 @@ using Microsoft.Xna.Framework.Media;
 using ObtaTix.Player_Dir;
 using SpringSocial;
 using Spring.Comms;
-using SpringSocial.Configuration;
-using Android.Content;
 using System.Threading;
-using TRC_Helper_Andriod;
 
 
-using Net;
-using Android.Net;
-using Android.Net.Wifi;
-using Spring.Comms.Payloads.Entities;
-using Spring.Comms.Payloads.Data;
-using Android.App;
 
 namespace ObtaTix
 {
@@ -791,7 +781,7 @@ namespace ObtaTix
             }
         }
 
-        public void ShowLeaderboard(bool SingleTimeTrialLevel, bool TotalScores)
+        public void ShowLeaderboard(bool SingleTimeTrialLevel, bool TotalScores = false)
         {
             CanMouseClick = false;
             this.dragactive = false;

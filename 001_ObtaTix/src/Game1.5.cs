@@ -3,21 +3,10 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using System;
 using ObtaTix.Engine;
-using SEngineAndroid;
 using System.Text;
 using System.Linq;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Spring;
-using Spring.Algorithms;
 using Spring.Comms;
-using Spring.Generic;
-using Spring.Modes;
-using Spring.Structs;
-using SocialManager;
 using Localization = ObtaTix.Engine.Localization;
 
 namespace ObtaTix
@@ -615,7 +604,7 @@ namespace ObtaTix
             return scale;
         }
 
-        public Vector2 VectorScaleUniform(Vector2 Position, bool ScaleonX)
+        public Vector2 VectorScaleUniform(Vector2 Position, bool ScaleonX = true)
         {
             Vector2 Return = Vector2.Zero;
             if (ScaleonX)

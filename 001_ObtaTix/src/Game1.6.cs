@@ -1,20 +1,10 @@
 using System;
-using Android.Content.PM;
-using Android.Content.Res;
-using Android.Graphics;
-using Android.OS;
-using Android.Provider;
-using Android.Telephony;
 using ObtaTix.Engine.Localization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.Comms;
-using TRC_Helper_Andriod;
-using Android.Runtime;
-using Android.Text;
 using ObtaTix.Engine;
-using Object = Java.Lang.Object;
 
 namespace ObtaTix {
     /// <summary>

@@ -1,6 +1,5 @@
 using ObtaTix.Engine;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Engine.Spriting;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -10,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using Color = Microsoft.Xna.Framework.Color;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
-using Scene = ObtaTix.Engine.Spriting.Scene;
 
 namespace ObtaTix
 {

@@ -7,8 +7,6 @@ using Microsoft.Xna.Framework.Input;
 
 using ObtaTix.Player_Dir;
 using Microsoft.Xna.Framework.Audio;
-using ObtaTix.Levelstuff;
-using ObtaTix.OtherStuff;
 using ObtaTix.ContollerNavigation;
 
 using System.IO.IsolatedStorage;
@@ -17,9 +15,7 @@ using Microsoft.Xna.Framework.Media;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Linq;
-using ObtaTix.Graphics.Particles;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Services;
 #endregion
 
 namespace ObtaTix
@@ -530,7 +526,7 @@ namespace ObtaTix
         /// chain, 5 theme, 6 locked mission). ShortcutToIAP forces the store buttons even when the
         /// player can afford the cost.
         /// </summary>
-        public void BeginKnowledgePurchase(int cost, int Type_Level_Kbonus_TBonus_NRTimePenalty_NRChain_NRTheme_NRLockedMision, bool ShortcutToIAP)
+        public void BeginKnowledgePurchase(int cost, int Type_Level_Kbonus_TBonus_NRTimePenalty_NRChain_NRTheme_NRLockedMision, bool ShortcutToIAP = false)
         {
             DifficultyWarningOverride = false;
             KnowledgePurchaseOutcome = false;

@@ -3,28 +3,10 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
-using ObtaTix.ImageClasses;
-using ObtaTix.Particle_Engine.Particle_Converter_Info;
-using ObtaTix.Addressing.TRC_Address_Info;
-using ObtaTix.Engine.App_Settings;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Engine.GameStates;
-using ObtaTix.Addressing;
-using ObtaTix.Engine.SoundManager;
-using FontEngineXNA;
 
-using SocialManager.TRC.GameType;
-using SocialManager.TRC.NetworkMethod;
-using SocialManager.TRC.Machina;
-using SocialManager.TRC.DeviceServer;
-using SocialManager.TRC.GameSettings;
-using SocialManager.TRC.GameState;
-using GoRogueEngine.ASTAR;
 
 #if FNA_PLATFORM
 using SDL2;
@@ -32,13 +14,8 @@ using SDL2;
 
 
 
-using TheRunesCivilization;
 
-using Android.Gms.Games;
-using Android.Runtime;
-using Android.App;
 using Microsoft.Xna.Framework.Media;
-using ObtaTix.Level_Dir;
 
 namespace ObtaTix
 {

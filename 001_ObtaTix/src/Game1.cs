@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO.IsolatedStorage;
 using System.Threading;
-using SEngine.Logic;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using SimpleNamespace;
-using ReverseEdition;
-using ObtaTix.Accessories;
-using ObtaTix.Questions;
 
 namespace ObtaTix
 {

@@ -3,20 +3,14 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Audio;
 using ObtaTix;
-using ObtaTix.Engine.Platform;
 using ObtaTix.Audio;
 using Microsoft.Xna.Framework.Media;
-using GameAnalyticsSDK;
-using ObtaTix.Engine.Tracking;
 using ObtaTix.Engine.Localization;
 using Microsoft.Xna.Framework.Input;
 
-using ObtaTix.Engine.Text;
-using ObtaTix.Engine.Achievements;
 
 namespace ObtaTix
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -44,7 +43,7 @@ namespace ObtaTix
         /// <param name="blendTime">Time it will take to fade from Current alpha level to Target alpha level.</param>
         /// <param name="CurrentAlpha">Current alpha level.</param>
         /// <param name="AlphaTarget">Target alpha level.</param>
-        public virtual void SetAlpha(bool AlphaTargetOnly, float blendTime, float CurrentAlpha, float AlphaTarget)
+        public virtual void SetAlpha(bool AlphaTargetOnly, float blendTime, float CurrentAlpha = 0, float AlphaTarget = 0)
         {
 
             // The target and duration are always replaced; the current alpha is kept only when

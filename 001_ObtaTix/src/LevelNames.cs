@@ -12,17 +12,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
-using SEngineAndroid;
-using SEngineAndroid.Microsoft.Xna.Samples.Input.Touch;
 using Spring.Comms;
-using Spring.Comms.Ports;
-using SocialManager;
 
 #endregion
 

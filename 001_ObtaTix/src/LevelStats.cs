@@ -1,6 +1,5 @@
 using SEngine;
 
-using Android.App;
 namespace ObtaTix
 {
 	/// <summary>

@@ -7,7 +7,7 @@ namespace ObtaTix
     /// Holds every translatable string for the game. Each row is one phrase and each column one
     /// language. Column 0 is English and column 1 is French.
     /// </summary>
-    internal class Localization
+    internal class LocalizationTable
     {
         public string[,] localizedString =
         {

@@ -5,13 +5,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Audio;
 
 using Spring.Comms;
-using Spring.GameLogic;
-using Spring.Server;
-using Spring.Client;
 
 namespace ObtaTix
 {

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using ObtaTix.Engine;
 using ObtaTix.Engine.Localization;
-using ObtaTix.Engine.ExtensionClasses;
 
 namespace ObtaTix
 {

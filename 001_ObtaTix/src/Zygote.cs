@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;
-using SEngine_Dorterel;
 using ObtaTix.Player_Dir;
 
 namespace ObtaTix

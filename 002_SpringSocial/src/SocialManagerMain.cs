@@ -8,9 +8,6 @@ using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Graphics;
 
 using SpringSocial;
-using SEngine.Encryption;
-using SEngine.ExceptionHandling;
-using Microsoft.Xna.Framework.GamerServices;
 
 using Spring.Comms;
 using SpringSocial.ServerQuery;
@@ -19,9 +16,7 @@ using SpringSocial.ServerQuery.SubAccounts;
 using SpringSocial.PixBox;
 using SpringSocial.ScreenGrab;
 using SpringSocial.Share;
-using SpringSocial.CommManager;
 using SpringSocial.Selvanex;
-using SpringSocial.GeneralSocialRequests;
 using SpringSocial.Facebook;
 using SpringSocial.SocialPlatforms;
 using SpringSocial.PlayServices;

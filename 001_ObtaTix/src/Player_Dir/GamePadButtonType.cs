@@ -22,10 +22,10 @@ namespace ObtaTix.Player_Dir
         FireRightShot,
         ShieldAbsorbActive,
         Spawn,
-        GoShop,
+        GoShop, X, LeftShoulder, RightShoulder, LeftTrigger, RightTrigger,
         /// <summary>
         /// Count equals the number of actions and stays correct only while it remains last.
         /// </summary>
-        Count
+        Count, NoButton = Count, A = Confirm, B = Back, Up = AnyUp, Down = AnyDown
     }
 }

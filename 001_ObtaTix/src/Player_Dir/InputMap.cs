@@ -1,5 +1,3 @@
-using ObtaTix.Controller;
-using ObtaTix.Screen_Transition;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using SEngine.Input;

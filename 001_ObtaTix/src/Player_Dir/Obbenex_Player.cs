@@ -1,18 +1,6 @@
-using ObtaTix.Controller;
-using ObtaTix.GameFile;
-using ObtaTix.Levels;
-using ObtaTix.Playermode;
-using ObtaTix.Popups;
-using ObtaTix.Potion;
-using ObtaTix.PotionController;
-using ObtaTix.Screen_Transition;
-using ObtaTix.Settings;
-using ObtaTix.Tutorials;
 using ObtaTix.TVModeMessage;
 using Microsoft.Xna.Framework;
 using SEngine.Input;
-using ObtaTix.Message;
-using SocialManager.SocialModules.Main;
 using Spring.Comms;
 
 namespace ObtaTix.Player_Dir

@@ -1,12 +1,7 @@
 using System;
 using Spring.Comms;
-using SEngine.Encryption;
 
 using SEngine;
-using SEngine.Elements;
-using SEngine.Base;
-using SEngine.Scenes;
-using SEngine.FiraForms;
 using SpringSocial.ServerQuery.Inbox;
 using SpringSocial.PixBox.Messages;
 using SpringSocial.ServerQuery;

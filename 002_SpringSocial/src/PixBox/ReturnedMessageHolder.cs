@@ -1,10 +1,6 @@
 using Spring.Comms;
 
 using SEngine;
-using SEngine.Elements;
-using SEngine.Base;
-using SEngine.Scenes;
-using SEngine.FiraForms;
 using SpringSocial.ServerQuery.Inbox;
 using SpringSocial.PixBox;
 using SpringSocial.Utils;

@@ -1,18 +1,11 @@
 using System.Collections.Generic;
 using Spring.Comms;
-using SEngine.Encryption;
-using SEngine.Base;
 
 using SEngine;
-using SEngine.Elements;
-using SEngine.Scenes;
-using SEngine.FiraForms;
 
 using SpringSocial;
 using SpringSocial.ServerQuery;
 using SpringSocial.ServerQuery.SubAccounts;
-using SpringSocial.UserAttributes;
-using SpringSocial.GeneralSocialRequests;
 using SpringSocial.Facebook;
 using SpringSocial.Friends;
 using SpringSocial.AccountConflict;

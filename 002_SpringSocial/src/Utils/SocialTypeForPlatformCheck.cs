@@ -1,4 +1,3 @@
-using SEngine.BaseTypes.Platform.Validation;
 using SpringSocial;
 using Spring.Comms;
 

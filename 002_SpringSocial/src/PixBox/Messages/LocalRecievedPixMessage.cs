@@ -1,15 +1,10 @@
 using Spring.Comms;
 
 using SEngine;
-using SEngine.Elements;
-using SEngine.Base;
-using SEngine.Scenes;
-using SEngine.FiraForms;
 using SpringSocial.ServerQuery.Inbox;
 using SpringSocial.PixBox;
 using SpringSocial.PixBox.Messages;
 using SpringSocial.ServerQuery;
-using SEngine.Encryption;
 
 namespace SpringSocial.PixBox.Messages
 {

@@ -1,18 +1,12 @@
 using Spring.Comms;
 
 using SEngine;
-using SEngine.Elements;
-using SEngine.Base;
-using SEngine.Scenes;
-using SEngine.FiraForms;
 using SpringSocial.ServerQuery.Inbox;
 using SpringSocial.PixBox;
 using SpringSocial.PixBox.Messages;
 using SpringSocial.ServerQuery;
-using SEngine.Encryption;
 using SpringSocial;
 using SpringSocial.Friends;
-using SEngine.Utils;
 
 using SpringSocial.Party;
 using SpringSocial.Clans;

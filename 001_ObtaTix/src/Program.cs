@@ -1,0 +1,10 @@
+namespace ObtaTix
+{
+    static class Program
+    {
+        static void Main()
+        {
+            Expose.GetAndMakeGame().Run();
+        }
+    }
+}

@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using Spring.Comms;
+using SpringSocial.AccountConflict;
+using SpringSocial.PixBox.Messages;
+using SpringSocial.Server;
+using SpringSocial.ServerQuery.SubAccounts;
+
+namespace SpringSocial.ServerQuery
+{
+    /// <summary>
+    /// The social layer's requests to the game server, one at a time. Answers come back through
+    /// SpringCommManager's pump, which UpdateServerQuerys runs on the game thread, and are written
+    /// into the UserData it was last given. With no server logged in nothing is sent.
+    /// </summary>
+    public static class ServerQueryManager
+    {
+        public static bool IsRunningServerRequest;
+
+        static UserData User;
+
+        /// <summary>
+        /// Once a frame: deliver the answers that arrived, then send the oldest waiting inbox
+        /// message if the server is free.
+        /// </summary>
+        public static void UpdateServerQuerys(UserData user)
+        {
+            User = user;
+            SpringCommManager.Singleton.PumpAndDump();
+
+            if (IsRunningServerRequest || !SpringCommManager.Singleton.ConnectedToServer)
+            {
+                return;
+            }
+
+            SendableMessageFromClient message = user.pendingsandablemessages.GetOldestMessage();
+            if (message != null)
+            {
+                PushToInbox packet = new PushToInbox();
+                packet.PIXID = message.UsersSelvanexUID;
+                packet.RECID = message.SendToThisUser;
+                packet.MT = message.MessageType;
+                packet.MH = message.MessageHeading;
+                packet.MP = message.MessagePayLoad;
+
+                IsRunningServerRequest = true;
+                new DoPushToInboxRequest(packet, delegate (ServerRequestErrorType error)
+                {
+                    IsRunningServerRequest = false;
+                    // Only a message that never reached the server is kept to send again.
+                    if (error != ServerRequestErrorType.NoInternet)
+                    {
+                        user.pendingsandablemessages.RemoveMessage(message);
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// Sends one request unless another is out. The answer, or null when the server sent an
+        /// error or could not be reached, goes to onAnswer.
+        /// </summary>
+        static void Send<Res>(DataPacket packet, Action<Res> onAnswer) where Res : class
+        {
+            if (IsRunningServerRequest)
+            {
+                return;
+            }
+            IsRunningServerRequest = true;
+
+            bool sent = SpringCommManager.Singleton.DoRequest<Res>(packet, delegate (object resp)
+            {
+                IsRunningServerRequest = false;
+                if (User != null)
+                {
+                    onAnswer(resp as Res);
+                }
+            }, true);
+
+            if (!sent)
+            {
+                IsRunningServerRequest = false;
+            }
+        }
+
+        /// <summary>
+        /// With no parent the server makes a new client account, which becomes this player's.
+        /// </summary>
+        public static void RegisterSubAccount(SocialType socialtype, string UID, string AccessToken, string ParentPixID)
+        {
+            Sub_Register packet = new Sub_Register();
+            packet.SType = socialtype;
+            packet.UID = UID;
+            packet.ATOK = AccessToken;
+            packet.PIXID = ParentPixID;
+
+            Send<SubAccountServerResponse>(packet, delegate (SubAccountServerResponse answer)
+            {
+                if (answer == null || !answer.s)
+                {
+                    return;
+                }
+                bool HasThisSocial = false;
+                SocialPair pair = User.GetThisSocialPair(socialtype, out HasThisSocial);
+                if (HasThisSocial && pair.UID == UID)
+                {
+                    pair.RegisteredWithServer = true;
+                }
+                if (ParentPixID.Length == 0 && !string.IsNullOrEmpty(answer.PIXID))
+                {
+                    User.socialpaircontainer.SetSocialPair(SocialType.SelvanexClient, answer.PIXID, "", "").RegisteredWithServer = true;
+                }
+            });
+        }
+
+        internal static void TryToGetSocialFromServer(SocialType socialtype, string SelvanexUID)
+        {
+            Get_SubAccount packet = new Get_SubAccount();
+            packet.PIXID = SelvanexUID;
+            packet.SType = socialtype;
+
+            Send<Get_SubAccountResponse>(packet, delegate (Get_SubAccountResponse answer)
+            {
+                if (answer != null && !string.IsNullOrEmpty(answer.UID))
+                {
+                    User.socialpaircontainer.SetSocialPair(socialtype, answer.UID, answer.ATOK, "").RegisteredWithServer = true;
+                }
+            });
+        }
+
+        /// <summary>
+        /// A name kept on the server is taken when the player has none here; once both agree the
+        /// name counts as uploaded.
+        /// </summary>
+        internal static void TryToGetDisplayName(string PixUID)
+        {
+            Get_DisplayName packet = new Get_DisplayName();
+            packet.PIXID = PixUID;
+
+            Send<Get_DisplayNameResponse>(packet, delegate (Get_DisplayNameResponse answer)
+            {
+                if (answer == null || string.IsNullOrEmpty(answer.NAME))
+                {
+                    return;
+                }
+                if (User.socialpaircontainer.PrimaryDisplayName.Length == 0)
+                {
+                    User.socialpaircontainer.PrimaryDisplayName = answer.NAME;
+                }
+                if (User.socialpaircontainer.PrimaryDisplayName == answer.NAME)
+                {
+                    User.socialpaircontainer.DisplayNameHasBeenUploadedToServer = true;
+                }
+            });
+        }
+
+        public static void TryToUpdateDisplayName(string DisplayName, string PixUID)
+        {
+            Set_DisplayName packet = new Set_DisplayName();
+            packet.PIXID = PixUID;
+            packet.NAME = DisplayName;
+
+            Send<Set_DisplayNameResponse>(packet, delegate (Set_DisplayNameResponse answer)
+            {
+                // A name changed while the request was out still needs its own upload.
+                if (answer != null && answer.s && User.socialpaircontainer.PrimaryDisplayName == DisplayName)
+                {
+                    User.socialpaircontainer.DisplayNameHasBeenUploadedToServer = true;
+                }
+            });
+        }
+
+        /// <summary>
+        /// The messages already used are sent along so the server leaves them out.
+        /// </summary>
+        public static void TryToGetPixBoxMssages(string PixID, List<string> ConsumedMessages_UID)
+        {
+            Get_PixBoxMessages packet = new Get_PixBoxMessages();
+            packet.PIXID = PixID;
+            packet.SKIP = new List<string>(ConsumedMessages_UID);
+
+            Send<Get_PixBoxMessagesResponse>(packet, delegate (Get_PixBoxMessagesResponse answer)
+            {
+                if (answer == null)
+                {
+                    return;
+                }
+                for (int i = 0; i < answer.MSGS.Count; i++)
+                {
+                    PixBoxMessage m = answer.MSGS[i];
+                    User.pixmessages.AddRecievedMessage(new LocalRecievedPixMessage(m.UID, m.SID, m.MT, m.MH, m.MP));
+                }
+            });
+        }
+
+        /// <summary>
+        /// When the server agrees, the player's client account becomes the server's one and saving
+        /// is allowed again; otherwise the retry counter goes up.
+        /// </summary>
+        public static void TryToResolve_GhostConflict(string LocalPixID, string ServerPixID, string FriendCode)
+        {
+            Resolve_GhostConflict packet = new Resolve_GhostConflict();
+            packet.LOCAL = LocalPixID;
+            packet.SERVER = ServerPixID;
+            packet.FCODE = FriendCode;
+
+            Send<Resolve_GhostConflictResponse>(packet, delegate (Resolve_GhostConflictResponse answer)
+            {
+                if (answer == null || !answer.s)
+                {
+                    AccountConflictStatus.GhostRetryCounter++;
+                    return;
+                }
+                bool HasPix = false;
+                SocialPair pix = User.GetThisSocialPair(SocialType.SelvanexClient, out HasPix);
+                if (HasPix)
+                {
+                    pix.UID = ServerPixID;
+                }
+                AccountConflictStatus.AccountWasResolvedSuccesfully = true;
+                AccountConflictStatus.AccountNeedsToRefreshData = true;
+                SocialManagerMain.BlockSaveGameDuringAccountConflict = false;
+            });
+        }
+    }
+}
