@@ -5,6 +5,8 @@ using Spring.Comms;
 using Spring.Comms.Core.GameEvents;
 using Spring.Comms.Request;
 using Spring.Comms.Response;
+using SpringSocial;
+using SpringSocial.ServerQuery;
 
 namespace SpringServerStandIn
 {
@@ -15,6 +17,10 @@ namespace SpringServerStandIn
         public string Region;
         public List<PixPackage> Inbox = new List<PixPackage>();
         public List<PixPackage> Outbox = new List<PixPackage>();
+        public string DisplayName = "";
+        // The platform account linked for each social type, with the token it came with.
+        public Dictionary<SocialType, SocialPair> Linked = new Dictionary<SocialType, SocialPair>();
+        public List<PixBoxMessage> PixBox = new List<PixBoxMessage>();
     }
 
     public class SessionState
@@ -67,6 +73,14 @@ namespace SpringServerStandIn
             OnLoggedIn<Set_GameEventParticipationRequest>(OnParticipate);
             OnLoggedIn<Set_GameEventSubmitEventRequest>(OnSubmitScore);
             OnLoggedIn<Set_GameEventCollectReward>(OnCollectReward);
+            // SpringSocial's requests (SpringServer.Social.cs).
+            OnLoggedIn<Sub_Register>(OnSubRegister);
+            OnLoggedIn<Get_SubAccount>(OnGetSubAccount);
+            OnLoggedIn<Set_DisplayName>(OnSetDisplayName);
+            OnLoggedIn<Get_DisplayName>(OnGetDisplayName);
+            OnLoggedIn<PushToInbox>(OnPushToInbox);
+            OnLoggedIn<Get_PixBoxMessages>(OnGetPixBoxMessages);
+            OnLoggedIn<Resolve_GhostConflict>(OnResolveGhostConflict);
         }
 
         // Adds an event under the next version number, which it returns.
@@ -290,6 +304,7 @@ namespace SpringServerStandIn
             Account a = new Account { ID = "SX" + (++mAccountCount).ToString("D6"), Token = NewID(), Region = inRegion };
             mAccounts[a.ID] = a;
             mByToken[a.Token] = a;
+            Write("new account " + a.ID);
             return a;
         }
 
@@ -300,6 +315,7 @@ namespace SpringServerStandIn
             if (mSubAccounts.TryGetValue(key, out linked))
                 return linked == inAcc;
             mSubAccounts[key] = inAcc;
+            inAcc.Linked[inType] = new SocialPair(inType, inSubAccID, "", "");
             return true;
         }
 

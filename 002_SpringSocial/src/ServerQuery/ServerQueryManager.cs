@@ -19,6 +19,12 @@ namespace SpringSocial.ServerQuery
 
         static UserData User;
 
+        // The connection is tried once; the login is the first request and holds the others back
+        // until its account is taken.
+        internal static bool ConnectionStarted;
+        internal static bool LoginSent;
+        internal static bool LoginTaken;
+
         /// <summary>
         /// Once a frame: deliver the answers that arrived, then send the oldest waiting inbox
         /// message if the server is free.
@@ -27,6 +33,7 @@ namespace SpringSocial.ServerQuery
         {
             User = user;
             SpringCommManager.Singleton.PumpAndDump();
+            UpdateConnection(user);
 
             if (IsRunningServerRequest || !SpringCommManager.Singleton.ConnectedToServer)
             {
@@ -53,6 +60,53 @@ namespace SpringSocial.ServerQuery
                         user.pendingsandablemessages.RemoveMessage(message);
                     }
                 });
+            }
+        }
+
+        /// <summary>
+        /// With SPRING_SERVER=host:port set: connect and open a session, log in once the session is
+        /// up, then take the logged-in account as the player's client account. A saved client
+        /// account the server did not give back is a ghost, and goes to AccountConflictStatus.
+        /// </summary>
+        static void UpdateConnection(UserData user)
+        {
+            SpringCommManager comms = SpringCommManager.Singleton;
+            if (!ConnectionStarted)
+            {
+                ConnectionStarted = true;
+                string address = Environment.GetEnvironmentVariable("SPRING_SERVER");
+                int colon = address == null ? -1 : address.LastIndexOf(':');
+                int port = 0;
+                if (colon > 0 && int.TryParse(address.Substring(colon + 1), out port))
+                {
+                    comms.Initialize();
+                    if (comms.StartConnection(address.Substring(0, colon), port))
+                    {
+                        comms.StartSession();
+                    }
+                }
+            }
+            else if (!LoginSent && comms.IsSessionConnected)
+            {
+                LoginSent = true;
+                IsRunningServerRequest = true;
+                comms.Login();
+            }
+            else if (LoginSent && !LoginTaken && comms.ConnectedToServer)
+            {
+                LoginTaken = true;
+                IsRunningServerRequest = false;
+
+                bool HasPix = false;
+                SocialPair pix = user.GetThisSocialPair(SocialType.SelvanexClient, out HasPix);
+                if (!HasPix)
+                {
+                    user.socialpaircontainer.SetSocialPair(SocialType.SelvanexClient, comms.GetUserSelvanexID(), "", "").RegisteredWithServer = true;
+                }
+                else if (pix.UID != comms.GetUserSelvanexID())
+                {
+                    AccountConflictStatus.SetAccountConflict(pix.UID, comms.GetUserSelvanexID(), "");
+                }
             }
         }
 
