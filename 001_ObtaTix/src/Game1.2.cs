@@ -224,7 +224,7 @@ namespace ObtaTix {
             GetScreenResolution();
             Vector2 TrueScreenResolution = ScreenResolution;
             GetMultiTouch();
-            MouseState mouseState = Mouse.GetState();
+            MouseState mouseState = PointerState();
             // Every tap, release and pointer position is reset to (-1000,-1000) each frame, far
             // outside any hit box, so screens see no input unless a touch sets one below.
             TapReleaseLocation = new Vector2(-1000, -1000);

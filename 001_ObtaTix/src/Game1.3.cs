@@ -437,6 +437,10 @@ namespace ObtaTix
                     0);
         }
 
+        /// <summary>The pointer state read each frame; on this host the mouse.</summary>
+        public static Func<MouseState> PointerState = Mouse.GetState;
+        private bool MouseWasDown;
+
         /// <summary>
         /// Fills two arrays from the current touch state. MultiTouchPositionArray always holds 4
         /// entries: raw screen positions of the first four touches in any state, with unused slots
@@ -476,9 +480,23 @@ namespace ObtaTix
 
             }
 
+            // With no touch, the mouse is the one touch: held, it has a position; the frame its
+            // left button goes down, it is also newly Pressed.
+            MouseState Mse = PointerState();
+            bool MousePressed = count == 0 && Mse.LeftButton == ButtonState.Pressed && !MouseWasDown;
+            MouseWasDown = Mse.LeftButton == ButtonState.Pressed;
+            if (count == 0 && MouseWasDown)
+            {
+                MultiTouchPositionArray[0] = new Vector2(Mse.X, Mse.Y);
+            }
+
             // Sized by the first pass, so both passes must use the same Pressed test to stay
             // within bounds.
-            MultiTouchLocationArray = new Vector2[PressedPoints];
+            MultiTouchLocationArray = new Vector2[PressedPoints + (MousePressed ? 1 : 0)];
+            if (MousePressed)
+            {
+                MultiTouchLocationArray[0] = (new Vector2(Mse.X, Mse.Y) / Adjustment) * Game1.ReferencescreenRes;
+            }
 
             var secondcount = 0;
             foreach (TouchLocation tl in touchCollection)

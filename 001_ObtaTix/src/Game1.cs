@@ -341,6 +341,8 @@ namespace ObtaTix
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";
             graphics.IsFullScreen = true;
+            // On this host the pointer is the mouse, so its cursor shows over the game.
+            IsMouseVisible = true;
             // Both landscape orientations are allowed so the display follows the device when it is
             // turned over; portrait is never offered.
             graphics.SupportedOrientations = DisplayOrientation.LandscapeLeft | DisplayOrientation.LandscapeRight;

@@ -118,9 +118,11 @@ namespace ObtaTix.Player_Dir
 
             // Builds pressed, held and released edges for the Back button from its raw pressed and
             // released states.
+            // On this host the mouse's back button is the phone's Back button.
+            bool MouseBack = Game1.PointerState().XButton1 == ButtonState.Pressed;
             PC_KeyState.UpdateKeyboardState(ref MobilBackHeld, ref MobileBackReleased, ref MobileBackPressedThisFrame,
-                                currentState.Buttons.Back == ButtonState.Pressed,
-                                currentState.Buttons.Back == ButtonState.Released);
+                                currentState.Buttons.Back == ButtonState.Pressed || MouseBack,
+                                currentState.Buttons.Back == ButtonState.Released && !MouseBack);
 
             // OR-ed in so that Back counts as a B press without cancelling a B press that was
             // already recorded.

@@ -1,16 +1,15 @@
 using System;
-using System.Reflection;
-using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace ObtaTix.Tests.Game
 {
     /// <summary>
     /// MonoGame allows one Game at a time, and the engine's localization is static: everything that
-    /// makes a Game or sets up the localization runs in this collection, one test after another.
+    /// makes a Game or sets up the localization runs in this collection, one test after another,
+    /// with the save files in a temporary folder.
     /// </summary>
     [CollectionDefinition("Game", DisableParallelization = true)]
-    public class GameCollection
+    public class GameCollection : ICollectionFixture<TempSaveFolder>
     {
     }
 
@@ -26,28 +25,36 @@ namespace ObtaTix.Tests.Game
         [Fact]
         public void GameMadeByExposeRunsFromTheSplashIntoTheMenu()
         {
-            MethodInfo update = typeof(Microsoft.Xna.Framework.Game).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance);
-            MethodInfo draw = typeof(Microsoft.Xna.Framework.Game).GetMethod("Draw", BindingFlags.NonPublic | BindingFlags.Instance);
-            using (Game1 game = (Game1)Expose.GetAndMakeGame())
+            using (GameDriver d = new GameDriver())
             {
-                game.RunOneFrame();
-                Assert.Equal(6, game.mode);
-                TimeSpan step = TimeSpan.FromSeconds(0.1), total = TimeSpan.Zero;
+                Assert.Equal(6, d.Game.mode);
                 bool seenIntro = false, seenLogo = false;
                 int menuFrames = 0;
                 for (int i = 0; i < 600 && menuFrames < 30; i++)
                 {
-                    total += step;
-                    GameTime time = new GameTime(total, step);
-                    update.Invoke(game, new object[] { time });
-                    draw.Invoke(game, new object[] { time });
-                    seenIntro |= game.mode == 5;
-                    seenLogo |= game.mode == 8;
-                    menuFrames += game.mode == 0 ? 1 : 0;
+                    d.Frame();
+                    seenIntro |= d.Game.mode == 5;
+                    seenLogo |= d.Game.mode == 8;
+                    menuFrames += d.Game.mode == 0 ? 1 : 0;
                 }
                 Assert.True(seenIntro && seenLogo, "the intro and the logo play before the menu");
-                Assert.Equal(0, game.mode);
+                Assert.Equal(0, d.Game.mode);
                 Assert.Equal(30, menuFrames);
+            }
+        }
+
+        /// <summary>
+        /// Clicks skip the splash (5 s alone), the intro (21 s alone; the first click completes its
+        /// text, the second skips it) and the logo (7 s alone).
+        /// </summary>
+        [Fact]
+        public void ClicksSkipTheSplashTheIntroAndTheLogo()
+        {
+            using (GameDriver d = new GameDriver())
+            {
+                int[] frames = d.ClickToMenu();
+                Assert.Equal(0, d.Game.mode);
+                Assert.True(frames[0] < 48 && frames[1] < 60 && frames[2] < 45, string.Join(",", frames));
             }
         }
     }
