@@ -218,6 +218,33 @@ namespace ObtaTix.Tests.Game
         }
 
         /// <summary>
+        /// With French chosen the menus draw the table's French text, and the reset-data warning,
+        /// which reads a fourth line in French, finds it.
+        /// </summary>
+        [Fact]
+        public void InFrenchTheResetWarningDrawsItsFourFrenchLines()
+        {
+            TempSaveFolder.Clear();
+            using (GameDriver d = new GameDriver())
+            {
+                d.ClickToMenu();
+                d.Set("language", ObtaTix.Engine.Localization.Language.French);
+                SEngine.Localization.Localization.SetUserLanguage(SEngine.Localization.Language.French);
+                try
+                {
+                    d.Click(75, 460, 30);
+                    d.Click(200, 340, 30);
+                    Assert.Equal(-960, d.Get<Vector2>("MenuOrigin").Y);
+                    Assert.StartsWith("Etes-vous sur", SEngine.Localization.Localization.GetText("", 106));
+                }
+                finally
+                {
+                    SEngine.Localization.Localization.SetUserLanguage(SEngine.Localization.Language.English);
+                }
+            }
+        }
+
+        /// <summary>
         /// The mouse's back button on the world row opens the exit prompt (the phone's Back did);
         /// Cancel closes it. (Its Exit ends the process through MobileHelper.QuitMobileGame.)
         /// </summary>
