@@ -22,10 +22,20 @@ namespace ObtaTix.Player_Dir
         FireRightShot,
         ShieldAbsorbActive,
         Spawn,
-        GoShop, X, LeftShoulder, RightShoulder, LeftTrigger, RightTrigger,
+        GoShop,
+        X,
+        LeftShoulder,
+        RightShoulder,
+        LeftTrigger,
+        RightTrigger,
         /// <summary>
         /// Count equals the number of actions and stays correct only while it remains last.
         /// </summary>
-        Count, NoButton = Count, A = Confirm, B = Back, Up = AnyUp, Down = AnyDown
+        Count,
+        NoButton = Count,
+        A = Confirm,
+        B = Back,
+        Up = AnyUp,
+        Down = AnyDown
     }
 }
