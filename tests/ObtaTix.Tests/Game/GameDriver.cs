@@ -57,7 +57,7 @@ namespace ObtaTix.Tests.Game
         {
             RestoreStatics();
             // Songs stay off (the game's own switch): MonoGame's song streamer thread and
-            // MediaPlayer.Stop can deadlock, and the placeholder songs are one second long.
+            // MediaPlayer.Stop can deadlock.
             typeof(Game1).Assembly.GetType("ObtaTix.FlagSettings").GetField("MusicDisabled", All).SetValue(null, true);
             Game1.PointerState = () => mMouse;
             Game = (Game1)Expose.GetAndMakeGame();
