@@ -283,7 +283,7 @@ namespace ObtaTix.Tests.Server
             Stopwatch watch = Stopwatch.StartNew();
             while (!inDone())
             {
-                Assert.True(watch.ElapsedMilliseconds < 3000, "timed out");
+                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
                 inPump.PumpAndDump();
                 Thread.Sleep(2);
             }

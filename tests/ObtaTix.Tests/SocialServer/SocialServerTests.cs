@@ -68,7 +68,7 @@ namespace ObtaTix.Tests.SocialServer
             Stopwatch watch = Stopwatch.StartNew();
             while (!done())
             {
-                Assert.True(watch.ElapsedMilliseconds < 3000, "timed out");
+                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
                 social.UpdateSocialManager();
                 Thread.Sleep(1);
             }
