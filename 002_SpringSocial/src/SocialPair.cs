@@ -14,6 +14,8 @@ namespace SpringSocial
         public string AccessToken;
         public string DisplayName;
         public bool RegisteredWithServer;
+        // Not saved: a link the server refused is not asked for again until the account signs in again.
+        public bool RefusedByServer;
 
         public SocialPair(SocialType _socialtype, string _UID, string _AccessToken, string _DisplayName)
         {

@@ -59,6 +59,7 @@ namespace SpringSocial
             }
 
             SocialPair pair = user.socialpaircontainer.SetSocialPair(socialtype, platform.PlayerUID, platform.AccessToken, platform.DisplayName);
+            pair.RefusedByServer = false;
             if (!pair.RegisteredWithServer)
             {
                 HasSubAccountToRegisterOnServer = true;

@@ -104,8 +104,8 @@ namespace SpringSocial
         }
 
         /// <summary>
-        /// Every linked platform account the server does not know yet (the client account is the
-        /// server's own).
+        /// Every linked platform account the server does not know yet and has not refused (the client
+        /// account is the server's own).
         /// </summary>
         public List<SocialType> GetSocialsNotRegisteredOnServer(ref bool HasSubAccountToRegister)
         {
@@ -115,7 +115,7 @@ namespace SpringSocial
             {
                 bool HasThisSocial = false;
                 SocialPair pair = socialpaircontainer.GetThisSocialPair(socials[i], out HasThisSocial);
-                if (socials[i] != SocialType.SelvanexClient && !pair.RegisteredWithServer)
+                if (socials[i] != SocialType.SelvanexClient && !pair.RegisteredWithServer && !pair.RefusedByServer)
                 {
                     notregistered.Add(socials[i]);
                 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Spring.Comms;
+using Spring.Comms.Interface;
+using Spring.Comms.Response;
 using SpringSocial.AccountConflict;
 using SpringSocial.PixBox.Messages;
 using SpringSocial.Server;
@@ -24,6 +26,29 @@ namespace SpringSocial.ServerQuery
         internal static bool ConnectionStarted;
         internal static bool LoginSent;
         internal static bool LoginTaken;
+
+        // The token of the last login the server answered: the client account keeps it.
+        static string LoginToken = "";
+
+        static ServerQueryManager()
+        {
+            SpringCommManager.Singleton.AddClientSpringComTCPSocketInterface(new LoginListener());
+        }
+
+        class LoginListener : SpringTCPSocketInterface
+        {
+            void SpringTCPSocketInterface.LoginSucceded(LoginResponse inResponse)
+            {
+                LoginToken = inResponse.ATOK;
+            }
+
+            void SpringTCPSocketInterface.SessionConnected() { }
+            void SpringTCPSocketInterface.SessionDisconnected() { }
+            void SpringTCPSocketInterface.LoginFailed(ErrorDataPacket inEDP) { }
+            void SpringTCPSocketInterface.Connected() { }
+            void SpringTCPSocketInterface.FailedConnection() { }
+            void SpringTCPSocketInterface.Disconnected() { }
+        }
 
         /// <summary>
         /// Once a frame: deliver the answers that arrived, then send the oldest waiting inbox
@@ -65,8 +90,9 @@ namespace SpringSocial.ServerQuery
 
         /// <summary>
         /// With SPRING_SERVER=host:port set: connect and open a session, log in once the session is
-        /// up, then take the logged-in account as the player's client account. A saved client
-        /// account the server did not give back is a ghost, and goes to AccountConflictStatus.
+        /// up (a saved client account with a token logs in to that account again), then take the
+        /// logged-in account and its token as the player's client account. A saved client account
+        /// the server did not give back is a ghost, and goes to AccountConflictStatus.
         /// </summary>
         static void UpdateConnection(UserData user)
         {
@@ -90,7 +116,16 @@ namespace SpringSocial.ServerQuery
             {
                 LoginSent = true;
                 IsRunningServerRequest = true;
-                comms.Login();
+                bool HasPix = false;
+                SocialPair pix = user.GetThisSocialPair(SocialType.SelvanexClient, out HasPix);
+                if (HasPix && !string.IsNullOrEmpty(pix.AccessToken))
+                {
+                    comms.LoginWithGameAccount(pix.AccessToken, pix.UID, SocialType.SelvanexClient);
+                }
+                else
+                {
+                    comms.Login();
+                }
             }
             else if (LoginSent && !LoginTaken && comms.ConnectedToServer)
             {
@@ -101,11 +136,15 @@ namespace SpringSocial.ServerQuery
                 SocialPair pix = user.GetThisSocialPair(SocialType.SelvanexClient, out HasPix);
                 if (!HasPix)
                 {
-                    user.socialpaircontainer.SetSocialPair(SocialType.SelvanexClient, comms.GetUserSelvanexID(), "", "").RegisteredWithServer = true;
+                    user.socialpaircontainer.SetSocialPair(SocialType.SelvanexClient, comms.GetUserSelvanexID(), LoginToken, "").RegisteredWithServer = true;
                 }
                 else if (pix.UID != comms.GetUserSelvanexID())
                 {
                     AccountConflictStatus.SetAccountConflict(pix.UID, comms.GetUserSelvanexID(), "");
+                }
+                else
+                {
+                    pix.AccessToken = LoginToken;
                 }
             }
         }
@@ -150,7 +189,7 @@ namespace SpringSocial.ServerQuery
 
             Send<SubAccountServerResponse>(packet, delegate (SubAccountServerResponse answer)
             {
-                if (answer == null || !answer.s)
+                if (answer == null)
                 {
                     return;
                 }
@@ -158,9 +197,10 @@ namespace SpringSocial.ServerQuery
                 SocialPair pair = User.GetThisSocialPair(socialtype, out HasThisSocial);
                 if (HasThisSocial && pair.UID == UID)
                 {
-                    pair.RegisteredWithServer = true;
+                    pair.RegisteredWithServer = answer.s;
+                    pair.RefusedByServer = !answer.s;
                 }
-                if (ParentPixID.Length == 0 && !string.IsNullOrEmpty(answer.PIXID))
+                if (answer.s && ParentPixID.Length == 0 && !string.IsNullOrEmpty(answer.PIXID))
                 {
                     User.socialpaircontainer.SetSocialPair(SocialType.SelvanexClient, answer.PIXID, "", "").RegisteredWithServer = true;
                 }
@@ -270,6 +310,7 @@ namespace SpringSocial.ServerQuery
                 if (HasPix)
                 {
                     pix.UID = ServerPixID;
+                    pix.AccessToken = LoginToken;
                 }
                 AccountConflictStatus.AccountWasResolvedSuccesfully = true;
                 AccountConflictStatus.AccountNeedsToRefreshData = true;

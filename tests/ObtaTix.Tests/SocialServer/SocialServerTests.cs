@@ -147,7 +147,7 @@ namespace ObtaTix.Tests.SocialServer
             }
             server.Log = null;
             Assert.Equal("Annie", account.DisplayName);
-            Assert.Single(log.ToString().Split('\n'), l => l.Contains("Set_DisplayName"));
+            Assert.Equal(1, Sent(log, "Set_DisplayName"));
         }
 
         [Fact]
@@ -166,6 +166,61 @@ namespace ObtaTix.Tests.SocialServer
             Frames(social, () => social.GetUser().socialpaircontainer.DisplayNameHasBeenUploadedToServer);
             Assert.Equal("Ann", server.FindAccount(Pix(social).UID).DisplayName);
             Assert.False(social.GetUser().HasSubAccountToRegisterOnServer);
+        }
+
+        static int Sent(StringWriter log, string type)
+        {
+            return log.ToString().Split('\n').Count(l => l.Contains(type));
+        }
+
+        [Fact]
+        public void ARegistrationTheServerRefusesIsSentOnceUntilTheAccountSignsInAgainAndTheNameSyncRuns()
+        {
+            SpringCommManager otherDevice = ServerTestKit.LogIn(ServerTestKit.NewManager(null), server);
+            Sub_Register register = new Sub_Register { SType = SocialType.Google, UID = "g-1", ATOK = "g-token", PIXID = otherDevice.GetUserSelvanexID() };
+            Assert.True(Assert.IsType<SubAccountServerResponse>(ServerTestKit.Ask(otherDevice, cb => otherDevice.DoRequest<SubAccountServerResponse>(register, cb))).s);
+            otherDevice.ForceDisconnect();
+
+            SocialManagerMain social = Join(false);
+            StringWriter log = new StringWriter();
+            server.Log = log;
+            SocialManagerMain.OnCreate_Android(new Android.App.Activity(), false, true);
+            SocialManagerMain.playservicesmanager.SignInAs("g-1", "g-token", "Ann");
+            social.SignInTo(SocialType.Google, false);
+            Frames(social, () => social.GetUser().socialpaircontainer.DisplayNameHasBeenUploadedToServer);
+            for (int frame = 0; frame < 20; frame++)
+            {
+                social.UpdateSocialManager();
+                Thread.Sleep(1);
+            }
+            Assert.Equal(1, Sent(log, "Sub_Register"));
+            Assert.Equal("Ann", server.FindAccount(Pix(social).UID).DisplayName);
+
+            social.SignInTo(SocialType.Google, false);
+            Frames(social, () => Sent(log, "Sub_Register") == 2);
+            server.Log = null;
+        }
+
+        [Fact]
+        public void SavedAfterItsFirstLoginThePlayerLogsInToTheSameAccountAtTheNextStart()
+        {
+            SocialManagerMain social = Join(false);
+            string pix = Pix(social).UID;
+            social.GetUser().socialpaircontainer.PrimaryDisplayName = "Ann";
+            Frames(social, () => social.GetUser().socialpaircontainer.DisplayNameHasBeenUploadedToServer);
+            MemoryStream saved = new MemoryStream();
+            using (SEngine.Writer writer = new SEngine.Writer(saved))
+                social.SaveSocialManager(writer);
+
+            Reset();
+            SocialManagerMain next = Make(false);
+            next.LoadSocialManager(new SEngine.Reader(new MemoryStream(saved.ToArray())), false);
+            Frames(next, () => ServerQueryManager.LoginTaken && Idle(next));
+            Assert.Equal(pix, SpringCommManager.Singleton.GetUserSelvanexID());
+            Assert.Equal(pix, Pix(next).UID);
+            Assert.False(AccountConflictStatus.AccountWasResolvedSuccesfully);
+            Assert.False(SocialManagerMain.BlockSaveGameDuringAccountConflict);
+            Assert.Equal("Ann", server.FindAccount(SpringCommManager.Singleton.GetUserSelvanexID()).DisplayName);
         }
 
         [Fact]
