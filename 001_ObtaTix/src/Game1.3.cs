@@ -1,4 +1,6 @@
 using System;
+using Android.App;
+using Android.Content;
 using Spring.Comms;
 
 using Microsoft.Xna.Framework;

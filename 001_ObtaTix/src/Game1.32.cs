@@ -9,6 +9,8 @@ using Microsoft.Xna.Framework.Media;
 using ObtaTix.Engine.Localization;
 
 using Thread = System.Threading.Thread;
+using Android.Content;
+using Android.App;
 
 #if __ANDROID__
 using Space_Maths_Invaders.Droid;

@@ -10,9 +10,11 @@ using Microsoft.Xna.Framework.Media;
 using ObtaTix.Player_Dir;
 using SpringSocial;
 using Spring.Comms;
+using Android.Content;
 using System.Threading;
 
 
+using Android.App;
 
 namespace ObtaTix
 {

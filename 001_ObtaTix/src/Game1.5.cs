@@ -5,6 +5,7 @@ using System;
 using ObtaTix.Engine;
 using System.Text;
 using System.Linq;
+using Android.Content;
 using Spring;
 using Spring.Comms;
 using Localization = ObtaTix.Engine.Localization;

@@ -1,4 +1,5 @@
 using System;
+using Android.Graphics;
 using ObtaTix.Engine.Localization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

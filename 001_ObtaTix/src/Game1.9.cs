@@ -15,6 +15,7 @@ using SDL2;
 
 
 
+using Android.App;
 using Microsoft.Xna.Framework.Media;
 
 namespace ObtaTix

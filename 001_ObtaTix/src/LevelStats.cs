@@ -1,5 +1,6 @@
 using SEngine;
 
+using Android.App;
 namespace ObtaTix
 {
 	/// <summary>

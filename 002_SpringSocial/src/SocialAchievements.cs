@@ -129,19 +129,10 @@ namespace SpringSocial
         /// </summary>
         static PlatformAccount GetSignedInPlatform(SocialType socialtype)
         {
-            PlatformAccount platform = null;
-            switch (socialtype)
-            {
-                case SocialType.GameCenter:
-                    platform = SocialManagerMain.iOS_gamecentermanager;
-                    break;
+            PlatformAccount platform = socialtype == SocialType.GameCenter ? SocialManagerMain.iOS_gamecentermanager
+                : socialtype == SocialType.Google ? SocialManagerMain.playservicesmanager : null;
 
-                case SocialType.Google:
-                    platform = SocialManagerMain.playservicesmanager;
-                    break;
-            }
-
-            if (platform != null && platform.IsSignedIn())
+            if (platform != null && SocialManagerMain.GetIsSignedIn(socialtype))
             {
                 return platform;
             }

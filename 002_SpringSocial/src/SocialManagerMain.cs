@@ -362,7 +362,7 @@ namespace SpringSocial
         /// <summary>
         /// Steam and client accounts always count as signed in, with no platform check.
         /// </summary>
-        public bool GetIsSignedIn(SocialType socialtype)
+        public static bool GetIsSignedIn(SocialType socialtype)
         {
             switch (socialtype)
             {

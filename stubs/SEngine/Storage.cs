@@ -22,16 +22,10 @@ namespace SEngine
     public class Writer : IDisposable
     {
         BinaryWriter mWriter;
-        bool mOwnsStream;
 
         public Writer(Stream inStream)
         {
             mWriter = new BinaryWriter(inStream, Encoding.UTF8, true);
-        }
-
-        public Writer(string inPath) : this(File.Create(inPath))
-        {
-            mOwnsStream = true;
         }
 
         void WriteKey(string inKey, char inMark)
@@ -65,10 +59,6 @@ namespace SEngine
         public void Dispose()
         {
             mWriter.Flush();
-            if (mOwnsStream)
-            {
-                mWriter.BaseStream.Dispose();
-            }
             mWriter.Dispose();
         }
     }
@@ -76,16 +66,10 @@ namespace SEngine
     public class Reader : IDisposable
     {
         BinaryReader mReader;
-        bool mOwnsStream;
 
         public Reader(Stream inStream)
         {
             mReader = new BinaryReader(inStream, Encoding.UTF8, true);
-        }
-
-        public Reader(string inPath) : this(File.OpenRead(inPath))
-        {
-            mOwnsStream = true;
         }
 
         void ReadKey(string inKey, char inMark)
@@ -118,10 +102,6 @@ namespace SEngine
 
         public void Dispose()
         {
-            if (mOwnsStream)
-            {
-                mReader.BaseStream.Dispose();
-            }
             mReader.Dispose();
         }
     }

@@ -7,7 +7,7 @@ using Xunit;
 namespace ObtaTix.Tests.Game
 {
     /// <summary>
-    /// The menus as a player reaches them with the mouse from the program's start (gaps/game.md §5).
+    /// The menus as a player reaches them with the mouse from the program's start.
     /// </summary>
     [Collection("Game")]
     public class MenuTests
@@ -218,11 +218,11 @@ namespace ObtaTix.Tests.Game
         }
 
         /// <summary>
-        /// With French chosen the menus draw the table's French text, and the reset-data warning,
-        /// which reads a fourth line in French, finds it.
+        /// With French chosen the game labels its option buttons from the table's French text, and
+        /// the reset-data warning, which reads a fourth line in French, finds it.
         /// </summary>
         [Fact]
-        public void InFrenchTheResetWarningDrawsItsFourFrenchLines()
+        public void InFrenchTheOptionsAreLabelledInFrenchAndTheResetWarningDrawsItsFourLines()
         {
             TempSaveFolder.Clear();
             using (GameDriver d = new GameDriver())
@@ -235,7 +235,7 @@ namespace ObtaTix.Tests.Game
                     d.Click(75, 460, 30);
                     d.Click(200, 340, 30);
                     Assert.Equal(-960, d.Get<Vector2>("MenuOrigin").Y);
-                    Assert.StartsWith("Etes-vous sur", SEngine.Localization.Localization.GetText("", 106));
+                    Assert.StartsWith("Vol. Musique", d.Get<string[]>("OptionButtonNames")[0]);
                 }
                 finally
                 {

@@ -8,7 +8,7 @@ namespace ObtaTix.Tests.Game
 {
     /// <summary>
     /// Playing a level with the mouse, from the world row through the tutorial, the rounds and the
-    /// results (gaps/game.md §5, 8-11).
+    /// results.
     /// </summary>
     [Collection("Game")]
     public class PlayTests
