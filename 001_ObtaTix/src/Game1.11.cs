@@ -562,7 +562,7 @@ namespace ObtaTix
                         // The same draw sets both the speed and the scale, so faster sprites are
                         // also larger. A draw of 5 gives a speed of 50.
                         t.DirVector = new Vector2(rnd * 10, 0);
-                        t.scale = new Vector2( rnd / 10, rnd * 2 / 10);
+                        t.scale = new Vector2( rnd / 10f, rnd * 2 / 10f);
                         t.UniformRescale = false;
                         // Six per round: index 1-5 appears in round 0 and index 60 in round 10.
                         t.roundnumberwhenactive = count / 6;
@@ -1093,6 +1093,11 @@ namespace ObtaTix
                         }
 
 
+                    }
+                    else
+                    {
+                        t.active = false;
+                        t.roundnumberwhenactive = 100;
                     }
                 }
                 else if (ActiveLevel == 14)
