@@ -67,7 +67,7 @@ namespace ObtaTix
             float ThisPercent = 0;
             {
                 // If no entry matches, or the matching perfectscore is 0, ThisPercent stays 0, so
-                // the result falls through to the stored-score test and gives 1 or 0.
+                // the result falls through to the nonzero-score test and gives 1 or 0.
                 foreach (LevelStats l in levelstats)
                 {
                     // The perfectscore check keeps the division below from dividing by zero. When
@@ -98,7 +98,7 @@ namespace ObtaTix
             {
                 ThisRank = 2;
             }
-            else if ((LevelScores[(ThisWorld * 40 + Level)]).Score > 0)
+            else if ((TestWithScore ? ThisScore : (LevelScores[(ThisWorld * 40 + Level)]).Score) > 0)
             {
                 ThisRank = 1;
             }

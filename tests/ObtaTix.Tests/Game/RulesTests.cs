@@ -90,7 +90,7 @@ namespace ObtaTix.Tests.Game
                 Game1.StructMissionInfo[] levels = d.Get<Game1.StructMissionInfo[]>("LevelScores");
                 Assert.Equal(3, g.GetRank(0, 2, perfect, true));
                 Assert.Equal(2, g.GetRank(0, 2, perfect * 3 / 4 + 1, true));
-                Assert.Equal(0, g.GetRank(0, 2, perfect / 2, true));
+                Assert.Equal(1, g.GetRank(0, 2, perfect / 2, true));
                 levels[2].Score = 1;
                 Assert.Equal(1, g.GetRank(0, 2, perfect / 2, true));
                 levels[2].Score = perfect;
