@@ -528,7 +528,6 @@ namespace ObtaTix
         {
             if (Platform_AchievementsEnabled == false)
             {
-                AppStoreLinker.LaunchBrowser("http://www.youtube.com/watch?v=HQy8lFrbS5M");
                 if (FlagSettings.IsConsoleVersion == true)
                 {
                     //New CreditsPage
@@ -537,8 +536,11 @@ namespace ObtaTix
                     mode = 9;
 
                 }
+                else
+                    AppStoreLinker.LaunchBrowser("http://www.youtube.com/watch?v=HQy8lFrbS5M");
             }
-            DisplayGameCenterAchievements();
+            else
+                DisplayGameCenterAchievements();
         }
         else if (cnt == 5)
         {
@@ -601,7 +603,7 @@ namespace ObtaTix
             PlaySoundEffect(SFXConfirm, 1f, 0f, true);
         }
 
-        else if (cnt == 11)
+        else if ((cnt == 11) && (!ObbenexRush))
         {
             // Button 11 quits the game; button 12 returns the menu to origin 0.
             ExitConfirmed = false;
