@@ -637,10 +637,10 @@ namespace ObtaTix {
             // cannot hit the advert.
             if (AdvertTimer > 1.5f) {
                 // The bottom strip is split at X 400: the right half opens the store page of the
-                // promoted app and adds 250 knowledge, and the left half dismisses the advert.
-                // Both mark that advert as shown.
+                // promoted app and adds 250 knowledge once, and the left half only dismisses the
+                // advert. Both mark that advert as shown and leave it.
                 if (TapLocation.Y > 400) {
-                    if (TapLocation.X > 400) {
+                    if (TapLocation.X > 400 && BlackScreenTargetAlpha != 1) {
                         if (AdObbenexRate_Hiragana_SpaceLift == 0) {
                             ObbenexNagShown = true;
                         } else if (AdObbenexRate_Hiragana_SpaceLift == 1) {
@@ -660,6 +660,7 @@ namespace ObtaTix {
                         } else if (AdObbenexRate_Hiragana_SpaceLift == 2) {
                             SEngine.AppStoreLinker.OpenAppStore(ExternalLinks.Hiragana_SpaceLiftOnGooglePlay);
                         }
+                        BlackScreenTargetAlpha = 1;
                     }
                     if (TapLocation.X < 400) {
                         if (AdObbenexRate_Hiragana_SpaceLift == 0) {
