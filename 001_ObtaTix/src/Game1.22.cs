@@ -263,8 +263,6 @@ namespace ObtaTix
                         readerInt = reader.ReadLine();
                         NumberOfTotalPlays = Convert.ToInt32(readerInt);
 
-                        EvolutionLevel = 10000;
-
                     }
                     // Playthroughs, LockedLevels and LevelTimes are only read when highscore
                     // exists, because these checks sit inside that branch.

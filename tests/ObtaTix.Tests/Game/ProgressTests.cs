@@ -28,6 +28,7 @@ namespace ObtaTix.Tests.Game
                 d.Game.TotalKnowledge = 4321;
                 d.Set("UnlockedKnowledgeBonus", 2);
                 d.Set("UnlockedTimeBonus", 7);
+                d.Set("EvolutionLevel", 9);
                 d.Set("MaxVolume", 0.5f);
                 d.Set("SFXVolume", 0f);
                 d.Set("KanjiModeActive", true);
@@ -49,6 +50,7 @@ namespace ObtaTix.Tests.Game
                 Assert.Equal(4321, d.Game.TotalKnowledge);
                 Assert.Equal(2, d.Get<int>("UnlockedKnowledgeBonus"));
                 Assert.Equal(7, d.Get<int>("UnlockedTimeBonus"));
+                Assert.Equal(9, d.Get<int>("EvolutionLevel"));
                 Assert.Equal(0.5f, d.Get<float>("MaxVolume"));
                 Assert.Equal(0f, d.Get<float>("SFXVolume"));
                 Assert.False(d.Get<bool>("SFXActive"));
