@@ -1633,7 +1633,7 @@ namespace ObtaTix
                         dd.DirVector = new Vector2(0, rnd);
                         }
 
-                    if ((justtoset >= 45) && (justtoset <= 66))
+                    else if ((justtoset >= 45) && (justtoset <= 66))
                         {
                         dd.bounce = false;
                         dd.origin = new Vector2(LeveleffectsSprite03.Width / 2, LeveleffectsSprite03.Width / 2);
