@@ -420,9 +420,9 @@ namespace ObtaTix
                 for (int i = 0; i < NumbersInCorrectTierThatWillBeChecked; i++)
                 {
                     // The upper bound is exclusive, so with k eligible tiles left this picks from
-                    // 0 to k-2, and the last eligible tile in list order is never the first pick.
-                    // When k is 1 the range is empty and the pick is 0.
-                    rnd = Rnd.Next(0, Really_test_that_there_are_enough_numbers_in_the_tier - 1);
+                    // 0 to k-1, and every eligible tile can be picked.
+                    // When k is 0 the range is empty and the pick is 0.
+                    rnd = Rnd.Next(0, Really_test_that_there_are_enough_numbers_in_the_tier);
                     rndlop = rnd;
                     foreach (NumberClass N in Numbers)
                     {
