@@ -1208,9 +1208,9 @@ namespace ObtaTix
                         l.DirVector = new Vector2(0, rnd);
                         
                     }
-                    // This range test is a separate if, not part of the chain above. Its else
-                    // branch below therefore runs for every layer outside 45 to 66.
-                    if (i >= 45 && i <= 66)
+                    // This range test continues the chain above. Its else branch below
+                    // therefore runs for every layer outside 23 to 66.
+                    else if (i >= 45 && i <= 66)
                     {
 
                         l.bounce = false;
