@@ -127,7 +127,7 @@ namespace ObtaTix
                 }
 
 
-                // Pausemenustate 1 to 4 map to back, music, sfx and reset/confirm. The highlight
+                // Pausemenustate 1 to 4 map to reset/cancel, music, sfx and back/confirm. The highlight
                 // is drawn on the matching frame.
                 if (Pausemenustate == 2)
                     blendbatch.Draw(MenuX, Reposition(new Vector2(399, 100)), null, Color.White, 0, new Vector2(NumberWidth / 2, 0), Reposition(Vector2.One), SpriteEffects.None, 0);
@@ -163,7 +163,7 @@ namespace ObtaTix
                 }
             }
 
-            blendbatch.Draw(NumericTileSheet, Reposition(new Vector2(133, 200)), null, Color.White, 0, new Vector2(NumberWidth / 2, 0), Reposition(Vector2.One), SpriteEffects.None, 0);
+            blendbatch.Draw(NumericTileSheet, Reposition(new Vector2(133, 200)), SquareFrameDrawRect, Color.White, 0, new Vector2(NumberWidth / 2, 0), Reposition(Vector2.One), SpriteEffects.None, 0);
             if (Pausemenustate == 1)
                 blendbatch.Draw(MenuX, Reposition(new Vector2(133, 200)), null, Color.White, 0, new Vector2(NumberWidth / 2, 0), Reposition(Vector2.One), SpriteEffects.None, 0);
 
