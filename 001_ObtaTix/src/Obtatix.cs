@@ -309,7 +309,7 @@ namespace ObtaTix
             }
 
             //Apply Stopping Velocity as it gets close the the target value
-            if ((CurrentValue - TargetValue) < SlowDownRange)
+            if (Math.Abs(CurrentValue - TargetValue) < SlowDownRange)
             {
                 Velocity *= (TargetValue - CurrentValue) / SlowDownRange;
             }
