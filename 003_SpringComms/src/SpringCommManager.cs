@@ -509,6 +509,14 @@ namespace Spring.Comms
             {
                 return GenericPixBoxBaseMessageType.RemoteUserSentClanInvite;
             }
+            else if (TextInHeader == headingstrings[5])
+            {
+                return (GenericPixBoxBaseMessageType)5;
+            }
+            else if (TextInHeader == headingstrings[6])
+            {
+                return (GenericPixBoxBaseMessageType)6;
+            }
 
             return GenericPixBoxBaseMessageType.NotGenericMessage;
         }

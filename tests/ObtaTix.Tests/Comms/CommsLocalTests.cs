@@ -22,10 +22,7 @@ namespace ObtaTix.Tests.Comms
             for (int i = 0; i < MessageTypeStrings.headingstrings.Length; i++)
             {
                 GenericPixBoxBaseMessageType t = MessageTypeStrings.GetStringToGenericPixBoxBaseMessageType(MessageTypeStrings.headingstrings[i]);
-                if (i == 5 || i == 6)
-                    Assert.Equal(GenericPixBoxBaseMessageType.NotGenericMessage, t);
-                else
-                    Assert.Equal(MessageTypeStrings.headingstrings[i], MessageTypeStrings.GetGenericPixBoxBaseMessageTypeToString(t));
+                Assert.Equal(MessageTypeStrings.headingstrings[i], MessageTypeStrings.GetGenericPixBoxBaseMessageTypeToString(t));
             }
             Assert.Equal("NOTPARSED", MessageTypeStrings.GetGenericPixBoxBaseMessageTypeToString(GenericPixBoxBaseMessageType.NotGenericMessage));
             Assert.Equal(GenericPixBoxBaseMessageType.NotGenericMessage, MessageTypeStrings.GetStringToGenericPixBoxBaseMessageType("xyz"));
