@@ -682,10 +682,10 @@ namespace ObtaTix
                         t.roundnumberwhenactive = (int)(count / 1.3f);
                         t.colourspeed = 20;
                         t.scale = new Vector2(15, 480);
-                        rnd = (int)Rnd.Next(0, 800);
+                        rnd = Rnd.Next(0, 800);
                         // The vertical value drawn here is not used for location, but the draw
                         // still advances the random sequence.
-                        rnd2 = (int)Rnd.Next(0, 480);
+                        rnd2 = Rnd.Next(0, 480);
 
                         t.location = new Vector2(rnd, 240);
                         t.origin = new Vector2(1, 1);
@@ -711,12 +711,12 @@ namespace ObtaTix
                         // = 10.
                         t.roundnumberwhenactive = (int)((count - 20) / 1.3f);
                         t.colourspeed = 20;
-                        rnd = (int)Rnd.Next(1, 5);
+                        rnd = Rnd.Next(1, 5);
                         // The divisor 15f keeps the scale fractional. A draw of 1-4 gives about
                         // 0.067 to 0.27.
                         t.scale = new Vector2((float)(rnd / 15f), (float)(rnd / 15f));
-                        rnd = (int)Rnd.Next(0, 800);
-                        rnd2 = (int)Rnd.Next(0, 480);
+                        rnd = Rnd.Next(0, 800);
+                        rnd2 = Rnd.Next(0, 480);
 
                         t.location = new Vector2(rnd, 240);
                         // The texture width is used for both origin components, which places the
@@ -747,10 +747,10 @@ namespace ObtaTix
                     {
                         t.roundnumberwhenactive = (count / 2);
                         t.colourspeed = 20;
-                        rnd = (int)Rnd.Next(1, 5);
+                        rnd = Rnd.Next(1, 5);
                         t.scale = new Vector2(0.3f * rnd, 0.3f * rnd);
-                        rnd = (int)Rnd.Next(0, 800);
-                        rnd2 = (int)Rnd.Next(0, 480);
+                        rnd = Rnd.Next(0, 800);
+                        rnd2 = Rnd.Next(0, 480);
 
                         t.location = new Vector2(rnd, rnd2);
                         t.origin = new Vector2(1, 1);
@@ -853,11 +853,11 @@ namespace ObtaTix
                         // Five per round: index 4 appears in round 0 and index 50 in round 10.
                         t.roundnumberwhenactive = (count / 5);
                         t.colourspeed = 20;
-                        rnd = (int)Rnd.Next(1, 5);
+                        rnd = Rnd.Next(1, 5);
                         // The scale is very small. A draw of 1-4 gives 0.05 to 0.2.
                         t.scale = new Vector2(0.05f * rnd, 0.05f * rnd);
-                        rnd = (int)Rnd.Next(0, 800);
-                        rnd2 = (int)Rnd.Next(0, 480);
+                        rnd = Rnd.Next(0, 800);
+                        rnd2 = Rnd.Next(0, 480);
                         t.location = new Vector2(rnd, rnd2);
                         t.origin = new Vector2(1, 1);
 
@@ -975,7 +975,7 @@ namespace ObtaTix
 
                             // This value is not used afterwards, but the draw still advances the
                             // random sequence.
-                            rnd = (int)Rnd.Next(5, 10);
+                            rnd = Rnd.Next(5, 10);
                             t.scale = new Vector2(0.9f, 0.9f);
                             t.bounce = true;
                             // The bounce speed is 50 to 89 per axis, with each sign chosen
@@ -1035,30 +1035,30 @@ namespace ObtaTix
                         // This round is replaced below by the count / 5 rules for both halves.
                         t.roundnumberwhenactive = (count / 4);
                         t.colourspeed = 20;
-                        rnd = (int)Rnd.Next(4, 20);
+                        rnd = Rnd.Next(4, 20);
                         // A draw of 4-19 gives a uniform scale of 20 to 95.
                         t.scale = new Vector2(5 * rnd, 5 * rnd);
 
-                        rnd = (int)Rnd.Next(0, 800);
+                        rnd = Rnd.Next(0, 800);
 
                         // Indices are grouped into four horizontal bands. Indices 1-9 and 71-80
                         // fall in the top band (0-119), and the middle indices fall in the lowest
                         // band (360-479). The two halves fill the bands in mirrored order.
                         if ((count < 10) || (count > 70))
                         {
-                            rnd2 = (int)Rnd.Next(0, 120);
+                            rnd2 = Rnd.Next(0, 120);
                         }
                         else if ( ((count >= 10) && (count < 20)) || ((count <= 70) && (count > 60)))
                         {
-                            rnd2 = (int)Rnd.Next(120, 240);
+                            rnd2 = Rnd.Next(120, 240);
                         }
                         else if (((count >= 20) && (count < 30)) || ((count <= 60) && (count > 50)))
                         {
-                            rnd2 = (int)Rnd.Next(240, 360);
+                            rnd2 = Rnd.Next(240, 360);
                         }
                         else
                         {
-                            rnd2 = (int)Rnd.Next(360, 480);
+                            rnd2 = Rnd.Next(360, 480);
                         }
 
                         t.location = new Vector2(rnd, rnd2);

@@ -45,14 +45,14 @@ namespace ObtaTix
         else if (ResultsscreenTimer < 3f)
         {
             // Holds the full multiplied value from 2.5 to 3 before any bonus is added.
-            DrawJustifiedText((int)(NewRank * TimesPlayedMultiplier) + "", Rescale(3), Reposition(NewKnowledgePosition), ResultsTextColour[0].GetColour(), 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false,false);
+            DrawJustifiedText((NewRank * TimesPlayedMultiplier) + "", Rescale(3), Reposition(NewKnowledgePosition), ResultsTextColour[0].GetColour(), 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false,false);
             ResultsTextColour[2].SetColours(false,0.9f, 1f, 1f, 1f, 0.2f, 0.2f, 0.2f);
         }
         else if ((UnlockedKnowledgeBonus > 0) && (ResultsscreenTimer < 4))
         {
             // The bonus is a percentage of the multiplied value, 10 percent per
             // UnlockedKnowledgeBonus step.
-            basevalue = (int)(NewRank * TimesPlayedMultiplier);
+            basevalue = NewRank * TimesPlayedMultiplier;
             ResultsTextColour[0].SetColours(true, 0.2f, 1f, 1f, 1f, 0.3f, 1f, 0.3f);
             // With basevalue 4000 and UnlockedKnowledgeBonus 2 (20 percent), 800 is added over one
             // second, so a timer of 3.5 shows 4400 and 4.0 shows 4800.

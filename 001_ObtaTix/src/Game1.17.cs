@@ -954,7 +954,7 @@ namespace ObtaTix
                         effect.scale = new Vector2((float)redd / 100, (float)redd / 100);
                         // redd is drawn again inside this expression, so the speed (10..39) does
                         // not depend on the size drawn two lines above.
-                        effect.DirVector = new Vector2((int)(redd = Rnd.Next(10, 40)), 0f);
+                        effect.DirVector = new Vector2((redd = Rnd.Next(10, 40)), 0f);
                         // An origin of 512,0 anchors each particle at that offset on its top edge.
                         effect.origin = new Vector2(512f, 0f);
 
@@ -991,7 +991,7 @@ namespace ObtaTix
                         redd = Rnd.Next(30, 100);
                         effect.scale = new Vector2((float)redd / 100, (float)redd / 100);
                         // The speed is drawn from 1..19 on its own, separate from the size.
-                        effect.DirVector = new Vector2((int)(redd = Rnd.Next(1, 20)), 0f);
+                        effect.DirVector = new Vector2((redd = Rnd.Next(1, 20)), 0f);
                         effect.origin = new Vector2(512f, 0f);
 
                         // Layers 0 to 49 map to rounds 0 to 4, ten per round.

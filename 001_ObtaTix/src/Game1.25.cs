@@ -176,7 +176,7 @@ namespace ObtaTix
 
                 // This is a cell on a grid of sprite-width cells with a 40-unit margin: 9 columns
                 // and 5 rows for singles, 8 by 4 for quads.
-                N.location = new Vector2((rnd * (int)N.SpriteWidth) + 40, (rnd2 * (int)N.SpriteWidth) + 40);
+                N.location = new Vector2((rnd * N.SpriteWidth) + 40, (rnd2 * N.SpriteWidth) + 40);
                 N.Spawntimer = -10;
                 N.active = false;
             }
@@ -664,7 +664,7 @@ namespace ObtaTix
                                             }
                                             if (N.tier6 == false && N.childof4 == false)
                                             {
-                                                N.location = new Vector2((rnd * (int)N.SpriteWidth) + 40, (rnd2 * (int)N.SpriteWidth) + 40);
+                                                N.location = new Vector2((rnd * N.SpriteWidth) + 40, (rnd2 * N.SpriteWidth) + 40);
                                             }
                                         }
                                     }
@@ -767,13 +767,13 @@ namespace ObtaTix
             // Reverse order counts down from the remaining rounds, and forward order counts up
             // from the rounds already played, both mod 10. Example: 10 rounds with 7 left gives 3
             // going forward and 7 in reverse.
-            Value = (int)(NumberOfRoundsRemaining % 10);
+            Value = NumberOfRoundsRemaining % 10;
 
             if (Florwards_Backwards_Random == 0)
             {
                 if (NumberOfRounds - NumberOfRoundsRemaining > 0)
                 {
-                    Value = (int)((NumberOfRounds - NumberOfRoundsRemaining) % 10);
+                    Value = (NumberOfRounds - NumberOfRoundsRemaining) % 10;
                 }
                 else
                 {

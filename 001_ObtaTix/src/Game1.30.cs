@@ -903,7 +903,7 @@ namespace ObtaTix
                 m.selected = false;
             }
             ActiveLevel = i - 1;
-            SelectedMission = (int)i - 1;
+            SelectedMission = i - 1;
 
             foreach (DNAMenuBalls m in menuballs)
             {

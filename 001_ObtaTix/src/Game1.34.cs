@@ -925,24 +925,24 @@ namespace ObtaTix
         internal static Rectangle effects_spacelifmant = new Rectangle(853, 118, 112, 13);
         internal static Rectangle QuarterCircle = new Rectangle(0, 0, 728, 728);
 
-        internal static Rectangle Effects_Clouds = new Rectangle(0, 730, (int)493, (int)39);
-        internal static Rectangle effects_Chemicals = new Rectangle((int)730, (int)0, (int)283, (int)1024 - (int)762);
-        internal static Rectangle effects_Shark = new Rectangle(0 + (int)730, 264, 256, 256);
-        internal static Rectangle Effects_Krill = new Rectangle(0 + (int)730, 522, (int)256, (int)256);
+        internal static Rectangle Effects_Clouds = new Rectangle(0, 730, 493, 39);
+        internal static Rectangle effects_Chemicals = new Rectangle(730, 0, 283, 1024 - 762);
+        internal static Rectangle effects_Shark = new Rectangle(0 + 730, 264, 256, 256);
+        internal static Rectangle Effects_Krill = new Rectangle(0 + 730, 522, 256, 256);
         internal static Rectangle effects_spacelift = new Rectangle(0,771,256,191);
         internal static Rectangle Effects_QuarterCircle = new Rectangle(0, 0, 728, 728);
         internal static Rectangle Effects_Hiragana = new Rectangle(0, 0, 480, 480);
-        internal static Rectangle Effects_Nessie = new Rectangle(0, 553, (int)954, (int)471);
+        internal static Rectangle Effects_Nessie = new Rectangle(0, 553, 954, 471);
 
 
         internal static Rectangle Effects_Douglas = new Rectangle(482, 0, 512, 512);
 
        
-        internal static Rectangle Cells = new Rectangle((int)0, (int)512, (int)256, (int)256);
+        internal static Rectangle Cells = new Rectangle(0, 512, 256, 256);
 
-        internal static Rectangle Effects_Sprinkles = new Rectangle((int)256, (int)768, (int)256, (int)256);
-        internal static Rectangle Effects_Saturn = new Rectangle(0, 0, (int)1024, (int)1024);
-        internal static Rectangle Effects_Galaxy = new Rectangle(0, 0, (int)1024, (int)1024);
+        internal static Rectangle Effects_Sprinkles = new Rectangle(256, 768, 256, 256);
+        internal static Rectangle Effects_Saturn = new Rectangle(0, 0, 1024, 1024);
+        internal static Rectangle Effects_Galaxy = new Rectangle(0, 0, 1024, 1024);
 
 
         private static readonly string AdUnitId = "YOUR_AD_UNIT_ID";

@@ -203,7 +203,7 @@ namespace ObtaTix
                         l.bounce = true;
                         // The value is divided by 100 below, which gives a scale of about a tenth.
                         ra = Rnd.Next(10, 11);
-                        l.scale = new Vector2((int)ra / 100f, (int)ra / 100f); ;
+                        l.scale = new Vector2(ra / 100f, ra / 100f); ;
                         int ra2;
                         ra = Rnd.Next(5, 80);
                         ra2 = Rnd.Next(5, 80);
@@ -272,7 +272,7 @@ namespace ObtaTix
                         l.origin = new Vector2(Sprite02Rect.Width / 2, Sprite02Rect.Height / 2);
                         // rx from Rnd.Next(5, 10) divided by 10 gives scales from 0.5 upward. For
                         // example, rx = 7 gives 0.7.
-                        l.scale = new Vector2((int)rx / 10f, (int)rx / 10f);
+                        l.scale = new Vector2(rx / 10f, rx / 10f);
                         l.bounce = false;
 
                         // rx is reused here for speed. Each axis is 30 to 50 in size, with its
@@ -353,7 +353,7 @@ namespace ObtaTix
                         r = Rnd.Next(20, 40);
                         // r in the range 20 to 40, divided by 200, gives scales of about 0.1 to
                         // 0.2. For example, r = 30 gives 0.15.
-                        l.scale = new Vector2((int)r / 200f, (int)r / 200f);
+                        l.scale = new Vector2(r / 200f, r / 200f);
 
                         int ra, ra2;
                         ra = Rnd.Next(5, 100);
@@ -431,7 +431,7 @@ namespace ObtaTix
                         r = Rnd.Next(20, 80);
                         // r from 20 upward divided by 20 gives scales from 1.0 upward. For
                         // example, r = 50 gives 2.5.
-                        l.scale = new Vector2((int)r / 20f, (int)r / 20f);
+                        l.scale = new Vector2(r / 20f, r / 20f);
 
                         int ra, ra2;
                         ra = Rnd.Next(5, 40);
@@ -1034,7 +1034,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         // Only this second scale takes effect. It grows with the index: (1 + i) /
                         // 50 by (1 + i) / 40. For example, layer 9 gets 0.2 by 0.25.
                         l.scale = new Vector2((1+i) / 50f, (1+i) / 40f);
@@ -1136,7 +1136,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         // Only this second scale takes effect. For example, layer 49 gets 1.0 by
                         // 1.25.
                         l.scale = new Vector2((1 + i) / 50f, (1 + i) / 40f);
@@ -1356,7 +1356,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         // Only this second scale takes effect, and it grows with the index. Layer
                         // 0 gets 0.1 and layer 22 gets 2.3.
                         l.scale = new Vector2((1 + i) / 10f, (1 + i) / 10f);
@@ -1393,7 +1393,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         // Only this second scale takes effect: (1 + i) / 90, about 0.27 to 0.38
                         // for layers 23 to 33.
                         l.scale = new Vector2((1 + i) / 90f, (1 + i) / 90f);
@@ -1434,7 +1434,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         l.scale = new Vector2((1 + i) / 50f, (1 + i) / 40f);
 
                         int ra, ra2;
@@ -1473,7 +1473,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         l.scale = new Vector2((1 + i) / 50f, (1 + i) / 40f);
 
                         int ra, ra2;
@@ -2021,7 +2021,7 @@ namespace ObtaTix
                         int r;
 
                         r = Rnd.Next(20, 40);
-                        l.scale = new Vector2((int)r / 100f, (int)r / 100f);
+                        l.scale = new Vector2(r / 100f, r / 100f);
                         // Only this second scale takes effect: (1 + i) * 2 wide by 4 high. For
                         // example, layer 9 gets 20 by 4.
                         l.scale = new Vector2((1 + i) * 2, 4);

@@ -224,7 +224,7 @@ namespace ObtaTix
                         }
 
                         NearDeathRandom = 2 + (int)(NearDeathRandom * 0.2f);
-                        NearDeathRandom = (int)MathHelper.Min(NearDeathRandom, 10); // Flashing
+                        NearDeathRandom = MathHelper.Min(NearDeathRandom, 10); // Flashing
                                                                                     // for a
                                                                                     // bit
                                                                                     // before

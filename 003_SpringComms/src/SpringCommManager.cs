@@ -463,7 +463,7 @@ namespace Spring.Comms
         public static string GetGenericPixBoxBaseMessageTypeToString(GenericPixBoxBaseMessageType messagetype)
         {
             SetUpStrings();
-            if ((int)messagetype < (int)headingstrings.Length)
+            if ((int)messagetype < headingstrings.Length)
             {
                 return headingstrings[(int)messagetype];
             }
