@@ -80,7 +80,7 @@ namespace ObtaTix
             // 40*(27/28) ≈ 78.6.
             for (int i = 0; i < RadyAss; i++)
             {
-                float perc = 1f - (float)(i / 28f);
+                float perc = 1f - (i / 28f);
                 if (perc < 0.4)
                 {
                     scale = 0.3f;

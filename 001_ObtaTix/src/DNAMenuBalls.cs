@@ -88,7 +88,7 @@ namespace ObtaTix
             if (mouseposition.X > 0 && mouseposition.X < 800)
             {
                 // Distance is kept from the last call while X is out of range.
-                DistanceToMarker = (float)Math.Abs(MenuVerticalDragOffset.Y + (DnaOrigin.Y - YPosition * Gap) - 250);                
+                DistanceToMarker = Math.Abs(MenuVerticalDragOffset.Y + (DnaOrigin.Y - YPosition * Gap) - 250);                
             }
         }
 

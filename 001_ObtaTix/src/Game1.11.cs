@@ -70,7 +70,7 @@ namespace ObtaTix
                         // The value drawn here is never used for scale or motion in this branch,
                         // but the draws still advance the random sequence.
                         x = Rnd.Next(50, 90);
-                        t.scale = new Vector2((float)(1.2f), (float)(1.2f));
+                        t.scale = new Vector2(1.2f, 1.2f);
                         y = Rnd.Next(5, 100);
                         c = Rnd.Next(0, 2);
                         t.tiled = true;
@@ -177,7 +177,7 @@ namespace ObtaTix
                         t.tiled = false;
                         // The scale grows with the index. Index 6 gives 4.0 and index 20 gives
                         // about 13.3, so later rounds bring larger copies.
-                        t.scale = new Vector2((float)(count / 1.5f), (float)(count / 1.5f));
+                        t.scale = new Vector2(count / 1.5f, count / 1.5f);
                     }
                     else
                     {
@@ -256,7 +256,7 @@ namespace ObtaTix
                         t.colourspeed = 55;
                         t.bounce = true;
                         x = Rnd.Next(50, 90);
-                        t.scale = new Vector2((float)(1.2f), (float)(1.2f));
+                        t.scale = new Vector2(1.2f, 1.2f);
                         y = Rnd.Next(5, 100);
                         c = Rnd.Next(0, 2);
                         t.tiled = true;
@@ -306,7 +306,7 @@ namespace ObtaTix
                         // Rnd.Next's upper bound is exclusive, so x is 2 to 14 and the scale is
                         // 0.2 to 1.4.
                         x = Rnd.Next(2, 15);
-                        t.scale = new Vector2((float)(x * 0.1f), (float)(x * 0.1f));
+                        t.scale = new Vector2(x * 0.1f, x * 0.1f);
                         y = Rnd.Next(5, 100);
                         c = Rnd.Next(0, 2);
                         t.tiled = false;
@@ -714,7 +714,7 @@ namespace ObtaTix
                         rnd = Rnd.Next(1, 5);
                         // The divisor 15f keeps the scale fractional. A draw of 1-4 gives about
                         // 0.067 to 0.27.
-                        t.scale = new Vector2((float)(rnd / 15f), (float)(rnd / 15f));
+                        t.scale = new Vector2(rnd / 15f, rnd / 15f);
                         rnd = Rnd.Next(0, 800);
                         rnd2 = Rnd.Next(0, 480);
 

@@ -21,7 +21,7 @@ namespace ObtaTix
                 {
                     // TimeRemaining is static, so the level's base time is shared game-wide. The
                     // bonus below is added on top of it.
-                    Game1.TimeRemaining.X = (float)levelstat.timeremaining;
+                    Game1.TimeRemaining.X = levelstat.timeremaining;
                     bool isGodMode = FlagSettings.IsGodMode;
                     // Both bonus values are cleared on every matching level. The HUD can then show
                     // zero when no bonus applies, instead of a value left over from the last level
@@ -34,7 +34,7 @@ namespace ObtaTix
                         // TimeBonusPercentage * 0.1 percent. For example, a 60 s level with
                         // UnlockedTimeBonus 2 and TimeBonusPercentage 5 gives 60 / 100 * (2 * 0.5)
                         // = 0.6 s extra, for 60.6 s in all. Time attack never gets this bonus.
-                        this.BaseTimeUnlockedBonusValue = Game1.TimeRemaining.X / 100f * (float)((float)this.UnlockedTimeBonus * (this.TimeBonusPercentage * 0.1f));
+                        this.BaseTimeUnlockedBonusValue = Game1.TimeRemaining.X / 100f * ((float)this.UnlockedTimeBonus * (this.TimeBonusPercentage * 0.1f));
                         Game1.TimeRemaining.X = Game1.TimeRemaining.X + this.BaseTimeUnlockedBonusValue;
                     }
                     this.TimeBonus = levelstat.timebonus;
@@ -43,7 +43,7 @@ namespace ObtaTix
                         // This uses the same percentage as the base-time bonus, applied to the
                         // level's per-match time bonus. For example, timebonus 2 with the same
                         // settings gives 2 / 100 * 1 = 0.02 extra.
-                        this.TimeBonusUnlockedBonusValue = this.TimeBonus / 100f * (float)((float)this.UnlockedTimeBonus * (this.TimeBonusPercentage * 0.1f));
+                        this.TimeBonusUnlockedBonusValue = this.TimeBonus / 100f * ((float)this.UnlockedTimeBonus * (this.TimeBonusPercentage * 0.1f));
                         this.TimeBonus = this.TimeBonus + this.TimeBonusUnlockedBonusValue;
                     }
                     this.TimePenalty = levelstat.TimePenalty;
@@ -59,7 +59,7 @@ namespace ObtaTix
                         // rounds gives 6 / 3 = 2 more per round, and a final increase of 6. With
                         // exactly one round the float division is by zero and yields infinity
                         // rather than throwing.
-                        this.NumberOfNumbersIncreaseperround = (float)((float)levelstat.NumberOfNumbersIncrease - (float)levelstat.NumberOfNumbers) / ((float)levelstat.NumberOfRounds - 1f);
+                        this.NumberOfNumbersIncreaseperround = ((float)levelstat.NumberOfNumbersIncrease - (float)levelstat.NumberOfNumbers) / ((float)levelstat.NumberOfRounds - 1f);
                         this.FinalNumberofNumbersIncrease = levelstat.NumberOfNumbersIncrease - levelstat.NumberOfNumbers;
                     }
                     else

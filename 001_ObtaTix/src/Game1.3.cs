@@ -33,19 +33,19 @@ namespace ObtaTix
             
             // DrawJustifiedText centres on the given point, so every x of 400 here is horizontally
             // centred. The last argument upper-cases the text, and drop shadows are off.
-            DrawJustifiedText(St01, Rescale(1.7f), Reposition(new Vector2(400, 20)), Color.White, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText(St02, Rescale(1.7f), Reposition(new Vector2(400, 50)), Color.White, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText(St03, Rescale(1f), Reposition(new Vector2(400, 75)), Color.White*(float)alpha, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText(St04, Rescale(1f), Reposition(new Vector2(400, 90)), Color.White * (float)alpha, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText(St05, Rescale(1.3f), Reposition(new Vector2(400, 395)), Color.White * (float)alpha, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St01, Rescale(1.7f), Reposition(new Vector2(400, 20)), Color.White, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St02, Rescale(1.7f), Reposition(new Vector2(400, 50)), Color.White, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St03, Rescale(1f), Reposition(new Vector2(400, 75)), Color.White*alpha, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St04, Rescale(1f), Reposition(new Vector2(400, 90)), Color.White * alpha, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St05, Rescale(1.3f), Reposition(new Vector2(400, 395)), Color.White * alpha, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
 
             // The right-hand pair at x 600 takes its colour from BtnClr, while the left-hand "No
             // Thanks" pair at x 200 is fixed at half-white. That way only the accept option
             // follows the button colour.
-            DrawJustifiedText(St06, Rescale(1.7f), Reposition(new Vector2(600, 440)), BtnClr.GetColour(), (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText(St07, Rescale(1f), Reposition(new Vector2(600, 460)), BtnClr.GetColour(), (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText("No Thanks", Rescale(1.7f), Reposition(new Vector2(200, 440)), Color.White * 0.5f, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
-            DrawJustifiedText("Take me to Obbenex!", Rescale(1f), Reposition(new Vector2(200, 460)), Color.White * 0.5f, (float)(1f), NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St06, Rescale(1.7f), Reposition(new Vector2(600, 440)), BtnClr.GetColour(), 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText(St07, Rescale(1f), Reposition(new Vector2(600, 460)), BtnClr.GetColour(), 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText("No Thanks", Rescale(1.7f), Reposition(new Vector2(200, 440)), Color.White * 0.5f, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
+            DrawJustifiedText("Take me to Obbenex!", Rescale(1f), Reposition(new Vector2(200, 460)), Color.White * 0.5f, 1f, NewFont, pointSpritebatchbopLayer, Vector2.One, false, true);
 
 
 

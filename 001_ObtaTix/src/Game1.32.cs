@@ -449,9 +449,9 @@ namespace ObtaTix
 
             if (levelscomplete > 20)
             {
-                float TimeBonusFloat = (80f - (float)(levelscomplete - 20f)) / 80f;
-                TimeBonusFloat = (float)Math.Max(TimeBonusFloat, 0f);
-                TimeBonustemp = (int)((float)TimeBonustemp * TimeBonusFloat);
+                float TimeBonusFloat = (80f - (levelscomplete - 20f)) / 80f;
+                TimeBonusFloat = Math.Max(TimeBonusFloat, 0f);
+                TimeBonustemp = (int)(TimeBonustemp * TimeBonusFloat);
                 TimeBonustemp *= 0.2f;
             }
 
@@ -459,7 +459,7 @@ namespace ObtaTix
 
             otherstuffByDduration = 1 + (float)ChainCounter / 18.0f;
 
-            TimeRemainingScale.X += (float)TimeBonustemp * otherstuffByDduration * (1f + (UnlockedTimeBonus * StartTimeMultiplierBaseValue / 100.0f));//the difficulty percentage is basically modifier to the time bonus
+            TimeRemainingScale.X += TimeBonustemp * otherstuffByDduration * (1f + (UnlockedTimeBonus * StartTimeMultiplierBaseValue / 100.0f));//the difficulty percentage is basically modifier to the time bonus
 
 
             if (levelscomplete < 10 && TimeRemainingScale.X < 100)

@@ -228,7 +228,7 @@ namespace ObtaTix
 
                     // This is a percentage, not a circle count. For example, 450 out of 600 gives
                     // 75.
-                    float NumberOfCircles = (float)CurrentScore / PerfectScore * 100;
+                    float NumberOfCircles = CurrentScore / PerfectScore * 100;
 
                     if (NumberOfCircles < Rank2THresholdPercent)
                     {
@@ -283,7 +283,7 @@ namespace ObtaTix
 
                     // The cast truncates, so circles only go up on whole steps. For example, 300
                     // out of 600 gives 19, not 19.5.
-                    NumberOfCircles = (int)((float)CurrentScore / PerfectScore * 39);
+                    NumberOfCircles = (int)(CurrentScore / PerfectScore * 39);
 
                     if (CurrentScore >= PerfectScore)
                     {
