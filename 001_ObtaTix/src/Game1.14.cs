@@ -428,7 +428,7 @@ namespace ObtaTix
                                     SaveAllSaveData();
                                 }
                                 // The store is opened on every press, rewarded or not.
-                                AppStoreLinker.OpenAppStore((ExternalLinks)3);
+                                AppStoreLinker.OpenAppStore(ExternalLinks.ObbenexOnGooglePlay);
                             }
                             else if ((CountAdjusted == true) && (i == 12))
                             {
@@ -438,7 +438,7 @@ namespace ObtaTix
                                     SpaceLiftNagShown = true;
                                     SaveAllSaveData();
                                 }
-                                AppStoreLinker.OpenAppStore((ExternalLinks)4);
+                                AppStoreLinker.OpenAppStore(ExternalLinks.SpaceLiftOnGooglePlay);
                             }
                             else if ((CountAdjusted == true) && (i == 13))
                             {
@@ -448,7 +448,7 @@ namespace ObtaTix
                                     HiraganaNagShown = true;
                                     SaveAllSaveData();
                                 }
-                                AppStoreLinker.OpenAppStore((ExternalLinks)2);
+                                AppStoreLinker.OpenAppStore(ExternalLinks.HiraganaOnGooglePlay);
                             }
                             else if ((CountAdjusted == true) && (i == 14))
                             {
@@ -467,7 +467,7 @@ namespace ObtaTix
                                     ObbenexRushNagShown = true;
                                     SaveAllSaveData();
                                 }
-                                AppStoreLinker.OpenAppStore((ExternalLinks)1);
+                                AppStoreLinker.OpenAppStore(ExternalLinks.RateThisGame);
                             }
                         }
                         // The action runs inside the loop, so UpdateButtonActions sees the button
@@ -481,7 +481,7 @@ namespace ObtaTix
     }
 
     public void RateApp()
-    { AppStoreLinker.OpenAppStore((ExternalLinks)1); }
+    { AppStoreLinker.OpenAppStore(ExternalLinks.RateThisGame); }
 
 
     /// <summary>
@@ -561,11 +561,11 @@ namespace ObtaTix
         }
         else if (cnt == 6)
         {
-            AppStoreLinker.OpenAppStore((ExternalLinks)0);
+            AppStoreLinker.OpenAppStore(ExternalLinks.MoreGames);
         }
         else if (cnt == 7)
         {
-            AppStoreLinker.OpenAppStore((ExternalLinks)1);
+            AppStoreLinker.OpenAppStore(ExternalLinks.RateThisGame);
         }
 
         else if ((cnt == 8) || ((cnt == 10) && (DeleteConfirmed)))

@@ -200,9 +200,9 @@ namespace ObtaTix
 
                
             }
-                            // Any mouse press, any touch, or either of the first two gamepad
+                            // Any mouse press, any touch, or the gamepad's Confirm or Back
                             // button types counts as a tap.
-                            if (Mse.LeftButton == ButtonState.Pressed || MultiTouchLocationArray.Count() > 0 || obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[0] || obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[1])
+                            if (Mse.LeftButton == ButtonState.Pressed || MultiTouchLocationArray.Count() > 0 || obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[(int)GamePadButtonType.Confirm] || obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[(int)GamePadButtonType.Back])
                 {
                     if (CanMouseClick == true && IsClickingIntro == false)
                     {
@@ -479,7 +479,7 @@ namespace ObtaTix
                                 this.PlaySoundEffect(SFXBackButton, 1f, 0, true);
 
 								this.MenuTargetOrigin.SetMenuTargetOriginY(0);
-                                this.obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[1] = false;
+                                this.obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[(int)GamePadButtonType.Back] = false;
 
                                 ControllerNavigationMatrix.layerofmenu = LayerOfMenuSelected.MainRowOfZygottes;
 

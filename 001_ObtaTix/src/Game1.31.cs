@@ -320,7 +320,7 @@ namespace ObtaTix
             {
                 wildeffect.Update(this.DeltaTime, 1f);
             }
-            GamePadState gamePadState = GamePad.GetState((PlayerIndex)0);
+            GamePadState gamePadState = GamePad.GetState(PlayerIndex.One);
             GamePadButtons buttons = gamePadState.Buttons;
             if (buttons.Back == ButtonState.Pressed)
             {

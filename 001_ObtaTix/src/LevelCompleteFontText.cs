@@ -75,9 +75,9 @@ namespace ObtaTix
         {
             if (active)
             {
-                // A tap once the word is on screen, or back or the first pad button, sets the
+                // A tap once the word is on screen, or back or the pad's Confirm, sets the
                 // speed to 20 for every word at once.
-                if (TapLocation.X > 0 && location.Y > 0 || (Game1.BackButtonPressed || obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[0]))
+                if (TapLocation.X > 0 && location.Y > 0 || (Game1.BackButtonPressed || obbenexplayer.inputmap.GamePadButtonTypePressedThisFrame[(int)GamePadButtonType.Confirm]))
                 {
                     TSpeed = 20f;
                 }

@@ -5,7 +5,7 @@ using System.Diagnostics;
 namespace SEngine
 {
     /// <summary>
-    /// Store pages the game links to; the game also names 0 to 4 by number.
+    /// Store pages the game links to.
     /// </summary>
     public enum ExternalLinks
     {

@@ -12,8 +12,7 @@ namespace ObtaTix.Audio
 
         public static void LoadMusicDuringSplach()
         {
-            // Size 8 must equal SongName.Count.
-            songs = new SongContainer[8];
+            songs = new SongContainer[(int)SongName.Count];
 
             for (int i = 0; i < songs.Length; i++)
             {
