@@ -178,13 +178,13 @@ namespace ObtaTix
             {
                 if (language == Engine.Localization.Language.French)
                 {
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("NEXT", 128), Rescale(2),
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("NEXT", (int)StringID.Button_Next), Rescale(2),
                         Reposition(new Vector2(690, 465)),
                         Color.White, 0.8f * ThisAlpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
                 else
                 {
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("NEXT", 128), Rescale(2),
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("NEXT", (int)StringID.Button_Next), Rescale(2),
                         Reposition(new Vector2(730, 465)),
                         Color.White, 0.8f * ThisAlpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
@@ -223,7 +223,7 @@ namespace ObtaTix
                     DrawUpdatingKnowledgeValue(curPos, ThisAlpha);
                     if (FlagSettings.Platform_UsingLocalizedText)
                     {
-                        DrawJustifiedText(Engine.Localization.Localization.GetText("NEW KNOWLEDGE EARNED", 117), Rescale(1),
+                        DrawJustifiedText(Engine.Localization.Localization.GetText("NEW KNOWLEDGE EARNED", (int)StringID.Results_NewK), Rescale(1),
                             Reposition(newPos),
                             Color.White, 1 * ThisAlpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     }
@@ -248,7 +248,7 @@ namespace ObtaTix
                 {
                     if (FlagSettings.Platform_UsingLocalizedText)
                     {
-                        DrawJustifiedText(Engine.Localization.Localization.GetText("TIME UP", 115), Rescale(1.8f), Reposition(new Vector2(400, 130)),
+                        DrawJustifiedText(Engine.Localization.Localization.GetText("TIME UP", (int)StringID.Results_Failed), Rescale(1.8f), Reposition(new Vector2(400, 130)),
                         Color.White, 0.8f * ThisAlpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     }
                     else
@@ -333,13 +333,13 @@ namespace ObtaTix
                 {
                     if (language == Engine.Localization.Language.French)
                     {
-                        DrawVerticalCentredTextWithDropShadow(Engine.Localization.Localization.GetText("RETRY", 139), Rescale(3),
+                        DrawVerticalCentredTextWithDropShadow(Engine.Localization.Localization.GetText("RETRY", (int)StringID.Button_Retry), Rescale(3),
                         Reposition(new Vector2(506, 263)),
                         Color.White, 0.8f * MathHelper.Clamp(ThisAlpha * fAddedButtonAlpha, 0, 1), NewFont, PointBlendBatch, ScreenResolution, false, false);
                     }
                     else
                     {
-                        DrawVerticalCentredTextWithDropShadow(Engine.Localization.Localization.GetText("RETRY", 139), Rescale(3),
+                        DrawVerticalCentredTextWithDropShadow(Engine.Localization.Localization.GetText("RETRY", (int)StringID.Button_Retry), Rescale(3),
                         Reposition(new Vector2(550, 263)),
                         Color.White, 0.8f * MathHelper.Clamp(ThisAlpha * fAddedButtonAlpha, 0, 1), NewFont, PointBlendBatch, ScreenResolution, false, false);
                     }
@@ -420,18 +420,18 @@ namespace ObtaTix
                         {
                             // The leading "-" is drawn as part of the label in every language and
                             // path.
-                            DrawVerticalCentredTextWithDropShadow("-" + Engine.Localization.Localization.GetText("SHOP", 137), Rescale(3),
+                            DrawVerticalCentredTextWithDropShadow("-" + Engine.Localization.Localization.GetText("SHOP", (int)StringID.Button_Shop), Rescale(3),
                         Reposition(new Vector2(15, 263)),
                         Color.White, 0.8f * MathHelper.Clamp(ThisAlpha * fAddedButtonAlpha, 0, 1), NewFont, PointBlendBatch, ScreenResolution, false, false);
                         }
                         else
                         {
-                            DrawVerticalCentredTextWithDropShadow("-" + Engine.Localization.Localization.GetText("SHOP", 137), Rescale(3),
+                            DrawVerticalCentredTextWithDropShadow("-" + Engine.Localization.Localization.GetText("SHOP", (int)StringID.Button_Shop), Rescale(3),
                         Reposition(new Vector2(15, 263)),
                         Color.White, 0.8f * MathHelper.Clamp(ThisAlpha * fAddedButtonAlpha, 0, 1), NewFont, PointBlendBatch, ScreenResolution, false, false);
                         }
 
-                        DrawJustifiedText(Engine.Localization.Localization.GetText("Stuck? Buying items in the shop can help.", 173), Rescale(1.2f), Reposition(new Vector2(400, 200)),
+                        DrawJustifiedText(Engine.Localization.Localization.GetText("Stuck? Buying items in the shop can help.", (int)StringID.Rounds_ShopInfo), Rescale(1.2f), Reposition(new Vector2(400, 200)),
                         Color.White, 0.5f * MathHelper.Clamp(ThisAlpha * fAddedButtonAlpha, 0, 1), NewFont, PointBlendBatch, ScreenResolution, false, true);
                     }
                     else
@@ -467,7 +467,7 @@ namespace ObtaTix
                                     // The keyed string is split on '~'. The code reads two lines,
                                     // plus a third for French, so the translation must hold that
                                     // many segments or indexing fails.
-                                    tutStrings = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("Hint - In levels like this one, you have to take extra care.~You can't make even a single mistake, so concentrate and take your time!", 164));
+                                    tutStrings = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("Hint - In levels like this one, you have to take extra care.~You can't make even a single mistake, so concentrate and take your time!", (int)StringID.Level_TimePenalty));
                                     string Line1 = tutStrings[0];
                                     string Line2 = tutStrings[1];
                                     DrawJustifiedText(Line1, Rescale(1.2f), Reposition(new Vector2(400, 330)),
@@ -498,7 +498,7 @@ namespace ObtaTix
                                 {
                                     // This string must split into three '~' segments in every
                                     // language, because all three are indexed.
-                                    tutStrings = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("Hint: When tapping large numbers~wait to see if smaller ones appear~from underneath before carrying on.", 161));
+                                    tutStrings = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("Hint: When tapping large numbers~wait to see if smaller ones appear~from underneath before carrying on.", (int)StringID.Level_Tutorial05));
                                     string Line1 = tutStrings[0];
                                     string Line2 = tutStrings[1];
                                     string Line3 = tutStrings[2];

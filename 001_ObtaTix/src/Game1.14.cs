@@ -85,14 +85,14 @@ namespace ObtaTix
                 // Every string below has two sources: the localization table by numeric key when
                 // Platform_UsingLocalizedText is set, otherwise Localize by StringID.
                 if (FlagSettings.Platform_UsingLocalizedText == true)
-                    DrawJustifiedText(Localization.Localization.GetText("Your Ranking This Time: ", 109) + NewRank, Rescale(1.8f), Reposition(new Vector2(400, 40)), Color.White, 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("Your Ranking This Time: ", (int)StringID.Results_Ranking) + NewRank, Rescale(1.8f), Reposition(new Vector2(400, 40)), Color.White, 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 else
                     DrawJustifiedText(Localize(StringID.ResultsRanking) + NewRank, Rescale(1.8f), Reposition(new Vector2(400, 40)), Color.White, 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
             }
             else
             {
                 if (FlagSettings.Platform_UsingLocalizedText == true)
-                    DrawJustifiedText(Localization.Localization.GetText("New Rank Earned: ", 110) + NewRank, Rescale(1.8f), Reposition(new Vector2(400, 40)), Color.White, 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("New Rank Earned: ", (int)StringID.Results_NewRank) + NewRank, Rescale(1.8f), Reposition(new Vector2(400, 40)), Color.White, 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 else
                     DrawJustifiedText(Localize(StringID.ResultsNewRank) + NewRank, Rescale(1.8f), Reposition(new Vector2(400, 40)), Color.White, 0.8f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
             }
@@ -120,28 +120,28 @@ namespace ObtaTix
                 if (TimesPlayedMultiplier == 100)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("First Play Multiplier: ", 111).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
+                        DrawJustifiedText(Localization.Localization.GetText("First Play Multiplier: ", (int)StringID.Results_1stplay).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                     else
                         DrawJustifiedText(Localize(StringID.Results1stPlay) + "100", Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                 }
                 else if (TimesPlayedMultiplier == 75)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Second Play Multiplier: ", 112).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
+                        DrawJustifiedText(Localization.Localization.GetText("Second Play Multiplier: ", (int)StringID.Results_2ndplay).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                     else
                         DrawJustifiedText(Localize(StringID.Results2ndPlay) + "75", Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                 }
                 else if (TimesPlayedMultiplier == 50)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Third Play Multiplier: ", 113).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
+                        DrawJustifiedText(Localization.Localization.GetText("Third Play Multiplier: ", (int)StringID.Results_3rdplay).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                     else
                         DrawJustifiedText(Localize(StringID.Results3rdPlay) + "50", Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                 }
                 else if (TimesPlayedMultiplier == 25)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Fourth Play Multiplier: ", 114).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
+                        DrawJustifiedText(Localization.Localization.GetText("Fourth Play Multiplier: ", (int)StringID.Results_4thplay).ToUpper() + TimesPlayedMultiplier, Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                     else
                         DrawJustifiedText(Localize(StringID.Results4thPlay) + "25", Rescale(1.5f), Reposition(vpos1), ResultsTextColour[1].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                 }
@@ -153,7 +153,7 @@ namespace ObtaTix
                 if (UnlockedKnowledgeBonus > 0)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Bonus Multiplier x ", 116) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
+                        DrawJustifiedText(Localization.Localization.GetText("Bonus Multiplier x ", (int)StringID.Results_Bonus) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                     else
                         DrawJustifiedText(Localize(StringID.ResultsBonusMult) + (UnlockedKnowledgeBonus * 10) + " %", Rescale(1.5f), Reposition(vpos2), ResultsTextColour[4].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution);
                 }
@@ -168,7 +168,7 @@ namespace ObtaTix
                 // The level's score slot is CurrentWorld * 40 + TempLevel, so world 2 level 5
                 // reads slot 85.
                 if (FlagSettings.Platform_UsingLocalizedText == true)
-                    DrawJustifiedText(Localization.Localization.GetText("New Highscore: ", 121) + LevelScores[CurrentWorld * 40 + TempLevel].Score, Rescale(1.5f), Reposition(new Vector2(400, 350)), Color.White, 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("New Highscore: ", (int)StringID.Results_NewHighScore) + LevelScores[CurrentWorld * 40 + TempLevel].Score, Rescale(1.5f), Reposition(new Vector2(400, 350)), Color.White, 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 else
                     DrawJustifiedText(Localize(StringID.ResultsNewHighScore) + LevelScores[CurrentWorld * 40 + TempLevel].Score, Rescale(1.5f), Reposition(new Vector2(400, 350)), Color.White, 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 // An OldScore of 0 means there was no earlier score, so no previous-best line is
@@ -176,7 +176,7 @@ namespace ObtaTix
                 if (OldScore != 0)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Previous Best: ", 119) + OldScore, Rescale(1.2f), Reposition(new Vector2(400, 375)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                        DrawJustifiedText(Localization.Localization.GetText("Previous Best: ", (int)StringID.Results_BeatenScore) + OldScore, Rescale(1.2f), Reposition(new Vector2(400, 375)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     else
                         DrawJustifiedText(Localize(StringID.ResultsBeatenScore) + OldScore, Rescale(1.2f), Reposition(new Vector2(400, 375)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
@@ -185,8 +185,8 @@ namespace ObtaTix
             {
                 if (FlagSettings.Platform_UsingLocalizedText == true)
                 {
-                    DrawJustifiedText(Localization.Localization.GetText("Score This Time: ", 118) + (int)CurrentScore, Rescale(1.2f), Reposition(new Vector2(400, 350)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
-                    DrawJustifiedText(Localization.Localization.GetText("Previous Best: ", 120) + LevelScores[CurrentWorld * 40 + TempLevel].Score, Rescale(1.2f), Reposition(new Vector2(400, 375)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("Score This Time: ", (int)StringID.Results_ScoreThisTime) + (int)CurrentScore, Rescale(1.2f), Reposition(new Vector2(400, 350)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("Previous Best: ", (int)StringID.Results_PreviousBest) + LevelScores[CurrentWorld * 40 + TempLevel].Score, Rescale(1.2f), Reposition(new Vector2(400, 375)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace ObtaTix
             if (NewHighScoreAttained == true)
             {
                 if (FlagSettings.Platform_UsingLocalizedText == true)
-                    DrawJustifiedText(Localization.Localization.GetText("New Best Time: ", 124) + LevelTimes[TempLevel], Rescale(2.5f), Reposition(new Vector2(400, 150)), Color.White, 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("New Best Time: ", (int)StringID.Results_NewBestTime) + LevelTimes[TempLevel], Rescale(2.5f), Reposition(new Vector2(400, 150)), Color.White, 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 else
                     DrawJustifiedText(Localize(StringID.ResultsT3) + LevelTimes[TempLevel], Rescale(2.5f), Reposition(new Vector2(400, 150)), Color.White, 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 // In time attack an OldScore of 60 means no earlier time, so no previous-time line
@@ -209,7 +209,7 @@ namespace ObtaTix
                 if (OldScore != 60)
                 {
                     if (FlagSettings.Platform_UsingLocalizedText == true)
-                        DrawJustifiedText(Localization.Localization.GetText("Previous Time: ", 123) + OldScore, Rescale(1.8f), Reposition(new Vector2(400, 185)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                        DrawJustifiedText(Localization.Localization.GetText("Previous Time: ", (int)StringID.Results_PrevTime) + OldScore, Rescale(1.8f), Reposition(new Vector2(400, 185)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     else
                         DrawJustifiedText(Localize(StringID.ResultsT2) + OldScore, Rescale(1.8f), Reposition(new Vector2(400, 185)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
@@ -220,8 +220,8 @@ namespace ObtaTix
                 {
                     // The round time is 60 minus TimeRemainingScale.X, so 42.5 remaining shows
                     // 17.5.
-                    DrawJustifiedText(Localization.Localization.GetText("Time This Round: ", 122) + (60 - TimeRemainingScale.X), Rescale(2.5f), Reposition(new Vector2(400, 150)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
-                    DrawJustifiedText(Localization.Localization.GetText("Previous Time: ", 123) + LevelTimes[TempLevel], Rescale(1.8f), Reposition(new Vector2(400, 185)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("Time This Round: ", (int)StringID.Results_TimeThisRound) + (60 - TimeRemainingScale.X), Rescale(2.5f), Reposition(new Vector2(400, 150)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Localization.Localization.GetText("Previous Time: ", (int)StringID.Results_PrevTime) + LevelTimes[TempLevel], Rescale(1.8f), Reposition(new Vector2(400, 185)), ResultsTextColour[3].GetColour(), 1f * AdjustedMenuALpha * resultsAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
                 else
                 {
@@ -247,22 +247,22 @@ namespace ObtaTix
         OptionButtonNames = new string[BTNcount];
         if (FlagSettings.Platform_UsingLocalizedText == true)
         {
-            OptionButtonNames[0] = Localization.Localization.GetText("Music Vol: MAX", 94);
-            OptionButtonNames[1] = Localization.Localization.GetText("SFX Vol: MAX", 97);
-            OptionButtonNames[2] = Localization.Localization.GetText("Kanji Mode: OFF", 104);
-            OptionButtonNames[3] = Localization.Localization.GetText("Reset Data", 103);
+            OptionButtonNames[0] = Localization.Localization.GetText("Music Vol: MAX", (int)StringID.Setting_MusicVol_MAX);
+            OptionButtonNames[1] = Localization.Localization.GetText("SFX Vol: MAX", (int)StringID.Setting_SFXVol_MAX);
+            OptionButtonNames[2] = Localization.Localization.GetText("Kanji Mode: OFF", (int)StringID.Setting_Kranji_OFF);
+            OptionButtonNames[3] = Localization.Localization.GetText("Reset Data", (int)StringID.Setting_ResetData);
             // Slot 4 is filled below, since its label depends on the platform rather than the text
             // source.
-            OptionButtonNames[5] = Localization.Localization.GetText("Effects: FULL", 100);
+            OptionButtonNames[5] = Localization.Localization.GetText("Effects: FULL", (int)StringID.Setting_Effects_FULL);
 
             OptionButtonNames[6] = Localize(StringID.Options7);
             OptionButtonNames[7] = Localize(StringID.Options8);
-            OptionButtonNames[8] = Localization.Localization.GetText("Cancel", 126); // Cancel
-            OptionButtonNames[9] = Localization.Localization.GetText("Confirm Delete", 125);
+            OptionButtonNames[8] = Localization.Localization.GetText("Cancel", (int)StringID.Button_Cancel); // Cancel
+            OptionButtonNames[9] = Localization.Localization.GetText("Confirm Delete", (int)StringID.Button_ConfirmDelete);
 
-            OptionButtonNames[10] = Localization.Localization.GetText("OK", 127);
-            OptionButtonNames[11] = Localization.Localization.GetText("Exit", 440);
-            OptionButtonNames[12] = Localization.Localization.GetText("Cancel", 235);
+            OptionButtonNames[10] = Localization.Localization.GetText("OK", (int)StringID.Button_OK);
+            OptionButtonNames[11] = Localization.Localization.GetText("Exit", (int)StringID.QuitButton);
+            OptionButtonNames[12] = Localization.Localization.GetText("Cancel", (int)StringID.Cancel);
         }
         else
         {
@@ -278,8 +278,8 @@ namespace ObtaTix
             OptionButtonNames[9] = Localize(StringID.Options10);
 
             OptionButtonNames[10] =  Localize(StringID.Options11);
-            OptionButtonNames[11] = Localization.Localization.GetText("Exit", 440);
-            OptionButtonNames[12] = Localization.Localization.GetText("Cancel", 235);
+            OptionButtonNames[11] = Localization.Localization.GetText("Exit", (int)StringID.QuitButton);
+            OptionButtonNames[12] = Localization.Localization.GetText("Cancel", (int)StringID.Cancel);
         }
 
 

@@ -39,13 +39,13 @@ namespace ObtaTix
             // above 0.75 is MAX. A negative volume falls into the MIN band.
             if (MaxVolume == 0f)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[0] = Engine.Localization.Localization.GetText("Music Vol: OFF", 96);
+                    OptionButtonNames[0] = Engine.Localization.Localization.GetText("Music Vol: OFF", (int)StringID.Setting_MusicVol_OFF);
                 else
                     OptionButtonNames[0] = (Localize(StringID.Options12));
 
             else if (MaxVolume <= .75f )
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[0] = Engine.Localization.Localization.GetText("Music Vol: MIN", 95);
+                    OptionButtonNames[0] = Engine.Localization.Localization.GetText("Music Vol: MIN", (int)StringID.Setting_MusicVol_MIN);
                 else
                     OptionButtonNames[0] = (Localize(StringID.Options13));//"Music Vol: MIN";
 
@@ -53,7 +53,7 @@ namespace ObtaTix
             // earlier ones, so exactly one label wins.
             if (MaxVolume > .75f)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[0] = Engine.Localization.Localization.GetText("Music Vol: MAX", 94);
+                    OptionButtonNames[0] = Engine.Localization.Localization.GetText("Music Vol: MAX", (int)StringID.Setting_MusicVol_MAX);
                 else
                     OptionButtonNames[0] = (Localize(StringID.Options1));//"Music Vol: MAX";
 
@@ -66,30 +66,30 @@ namespace ObtaTix
             // MAX.
             if (SFXVolume == 0f)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[1] = Engine.Localization.Localization.GetText("SFX Vol: OFF", 99);
+                    OptionButtonNames[1] = Engine.Localization.Localization.GetText("SFX Vol: OFF", (int)StringID.Setting_SFXVol_OFF);
                 else
                     OptionButtonNames[1] = (Localize(StringID.Options14));//"SFX Vol: OFF";
 
             else if (SFXVolume <= .75f)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[1] = Engine.Localization.Localization.GetText("SFX Vol: MIN", 98);
+                    OptionButtonNames[1] = Engine.Localization.Localization.GetText("SFX Vol: MIN", (int)StringID.Setting_SFXVol_MIN);
                 else
                     OptionButtonNames[1] = (Localize(StringID.Options15));//"SFX Vol: MIN";
 
             if (SFXVolume > .75f)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[1] = Engine.Localization.Localization.GetText("SFX Vol: MAX", 97);
+                    OptionButtonNames[1] = Engine.Localization.Localization.GetText("SFX Vol: MAX", (int)StringID.Setting_SFXVol_MAX);
                 else
                     OptionButtonNames[1] = (Localize(StringID.Options2));//"SFX Vol: MAX";
 
             if (KanjiModeActive == true)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[2] = Engine.Localization.Localization.GetText("Kranji: ON", 105);
+                    OptionButtonNames[2] = Engine.Localization.Localization.GetText("Kranji: ON", (int)StringID.Setting_Kranji_ON);
                 else
                     OptionButtonNames[2] = (Localize(StringID.Options16));//"Kranji: ON";
             else
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[2] = Engine.Localization.Localization.GetText("Kranji: OFF", 104);
+                    OptionButtonNames[2] = Engine.Localization.Localization.GetText("Kranji: OFF", (int)StringID.Setting_Kranji_OFF);
                 else
                     OptionButtonNames[2] = (Localize(StringID.Options3));//"Kranji: OFF";
 
@@ -97,19 +97,19 @@ namespace ObtaTix
             // 0 is OFF. A negative value matches none of these and keeps the previous label.
             if (EffectsDrawValue == 1f)
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    OptionButtonNames[5] = Engine.Localization.Localization.GetText("Effects: FULL", 100);
+                    OptionButtonNames[5] = Engine.Localization.Localization.GetText("Effects: FULL", (int)StringID.Setting_Effects_FULL);
                 else
                     OptionButtonNames[5] = (Localize(StringID.Options17));//"Effects: FULL";
             else
                 if (EffectsDrawValue > 0f)
                     if (FlagSettings.Platform_UsingLocalizedText)
-                        OptionButtonNames[5] = Engine.Localization.Localization.GetText("Effects: MID", 101);
+                        OptionButtonNames[5] = Engine.Localization.Localization.GetText("Effects: MID", (int)StringID.Setting_Effects_MID);
                     else
                         OptionButtonNames[5] = (Localize(StringID.Options18));//"Effects: MID";
                 else
                     if (EffectsDrawValue == 0f)
                         if (FlagSettings.Platform_UsingLocalizedText)
-                            OptionButtonNames[5] = Engine.Localization.Localization.GetText("Effects: OFF", 102);
+                            OptionButtonNames[5] = Engine.Localization.Localization.GetText("Effects: OFF", (int)StringID.Setting_Effects_OFF);
                         else
                             OptionButtonNames[5] = (Localize(StringID.Options19));//"Effects: OFF";
         }
@@ -139,8 +139,8 @@ namespace ObtaTix
                 {
                     // Extras fades with KnowldgePurchaseAlpha, but Back uses only the menu alpha,
                     // so Back stays visible while Extras is hidden.
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("EXTRAS", 135), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 140f / 2, MenuOrigin.Y + 240f * 2 - 30f / 2)), Color.White, overallAlpha * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("BACK", 129), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 140f / 2, MenuOrigin.Y + 240f * 2 + 30f / 2)), Color.White, overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("EXTRAS", (int)StringID.Button_Extras), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 140f / 2, MenuOrigin.Y + 240f * 2 - 30f / 2)), Color.White, overallAlpha * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("BACK", (int)StringID.Button_Back), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 140f / 2, MenuOrigin.Y + 240f * 2 + 30f / 2)), Color.White, overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }
                 else
                 {
@@ -156,19 +156,19 @@ namespace ObtaTix
                 float additionalTimeTrialTextScale = 1.5f; if (language == Language.French) additionalTimeTrialTextScale = 0.8f;
 
                 if (FlagSettings.Platform_UsingLocalizedText)
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("Time Trial", 6), Rescale(additionalTimeTrialTextScale), Reposition(new Vector2(MenuOrigin.X + 1400f / 2, MenuOrigin.Y + 240f * 2 - 15)), Color.White, overallAlpha * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("Time Trial", (int)StringID.WorldTitle_TimeTrial), Rescale(additionalTimeTrialTextScale), Reposition(new Vector2(MenuOrigin.X + 1400f / 2, MenuOrigin.Y + 240f * 2 - 15)), Color.White, overallAlpha * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 else
                     DrawJustifiedText(Localize(StringID.Options20), Rescale(additionalTimeTrialTextScale), Reposition(new Vector2(MenuOrigin.X + 1400f / 2, MenuOrigin.Y + 240f * 2 - 15)), Color.White, overallAlpha * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
 
                 PointBlendBatch.Draw(NumericTileSheet, Reposition(new Vector2(MenuOrigin.X + 1740f / 2 + 0 * 245, MenuOrigin.Y + 240f * 2 - 15)), new Rectangle?(WhitePixel2x2Rectangle), BaseButtonColor * overallAlpha, 0f, Vector2.One, Reposition(new Vector2(100f / 2, 30f / 2)), SpriteEffects.None, 0f);
                 if (FlagSettings.Platform_UsingLocalizedText)
                 {
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("BACK", 129), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 1740f / 2, MenuOrigin.Y + 240f * 2 - 15)), Color.White, overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("BACK", (int)StringID.Button_Back), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 1740f / 2, MenuOrigin.Y + 240f * 2 - 15)), Color.White, overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     if (FlagSettings.IsConsoleVersion == true)
                     {
                         // The console text uses only the first tilde segment. A period is appended
                         // to it.
-                        List<string> DescriptionList = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("In Time Trial Mode, play against the clock.", 210) + ".");
+                        List<string> DescriptionList = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("In Time Trial Mode, play against the clock.", (int)StringID.Options21) + ".");
 
                         string Description01 = DescriptionList[0];
 
@@ -179,7 +179,7 @@ namespace ObtaTix
 
                         // The text must contain at least one '~', because index 1 is read below. A
                         // translation without it would throw.
-                        List<string> DescriptionList = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("In Time Trial Mode, play against the clock~and set times on the global leaderboards.", 163));
+                        List<string> DescriptionList = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("In Time Trial Mode, play against the clock~and set times on the global leaderboards.", (int)StringID.Level_TimeTrialDesc));
 
                         string Description01 = DescriptionList[0];
                         string Description02 = DescriptionList[1];
@@ -263,7 +263,7 @@ namespace ObtaTix
                     {
                         // The localized warning must split into at least three tilde segments.
                         // French needs a fourth, because index 3 is read below.
-                        List<string> DeletionList = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("Are You Sure you want to delete your saved data?~All knowledge earned will be lost and all~progress will be reset to the defaults.", 106));
+                        List<string> DeletionList = BreakTextByTilde.getStringBrokeByTilde(Engine.Localization.Localization.GetText("Are You Sure you want to delete your saved data?~All knowledge earned will be lost and all~progress will be reset to the defaults.", (int)StringID.Data_Confirmation));
 
                         string Deletion01 = DeletionList[0];
                         string Deletion02 = DeletionList[1];
@@ -283,14 +283,14 @@ namespace ObtaTix
 
                         // The exit prompt sits near the top of the menu (MenuOrigin.Y - 420), not
                         // with the deletion text.
-                        DrawJustifiedText(Engine.Localization.Localization.GetText("Are you sure you want to exit?", 439), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y - 480f + 30f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                        DrawJustifiedText(Engine.Localization.Localization.GetText("Are you sure you want to exit?", (int)StringID.ExitPrompt), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y - 480f + 30f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     }
                     else
                     {
                         DrawJustifiedText(Localize(StringID.Options24), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y + 480f * 2 + 20f)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                         DrawJustifiedText(Localize(StringID.Options25), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y + 480f * 2 + 40f)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                         DrawJustifiedText(Localize(StringID.Options26), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y + 480f * 2 + 60f)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
-                        DrawJustifiedText(Engine.Localization.Localization.GetText("Are you sure you want to exit?", 439), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y - 480f + 30f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                        DrawJustifiedText(Engine.Localization.Localization.GetText("Are you sure you want to exit?", (int)StringID.ExitPrompt), Rescale(1.5f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y - 480f + 30f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     }
 
                 }
@@ -299,7 +299,7 @@ namespace ObtaTix
                     // The "deleted" message is drawn larger (scale 2) and lower than the warning
                     // lines it replaces.
                     if (FlagSettings.Platform_UsingLocalizedText)
-                        DrawJustifiedText(Engine.Localization.Localization.GetText("Your save data has been deleted.", 107), Rescale(2f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y + 480f * 2 + 60f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                        DrawJustifiedText(Engine.Localization.Localization.GetText("Your save data has been deleted.", (int)StringID.Data_ConfirmDelete), Rescale(2f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y + 480f * 2 + 60f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                     else
                         DrawJustifiedText(Localize(StringID.Options27), Rescale(2f), Reposition(new Vector2(MenuOrigin.X + 800f / 2, MenuOrigin.Y + 480f * 2 + 60f * 2)), Color.Red, 0.9f * overallAlpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
                 }

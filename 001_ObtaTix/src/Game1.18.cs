@@ -90,16 +90,16 @@ namespace ObtaTix
         {
             if (FlagSettings.Platform_UsingLocalizedText)
             {
-                PerkButtonNames[0] = Localization.GetText("Knowledge Bonus", 148);
+                PerkButtonNames[0] = Localization.GetText("Knowledge Bonus", (int)StringID.Perks_KBonus);
                 PerkButtonNamesSecondLine[0] = "";
                 // The tilde splits the text into two button lines. Index 1 needs the text to
                 // contain a tilde.
-                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("USE~KNOWLEDGE", 140));
+                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("USE~KNOWLEDGE", (int)StringID.Button_UseKnowledge));
                 string item = perkStrings[0];
                 string item2 = perkStrings[1];
                 PerkButtonNames[1] = item;
                 PerkButtonNamesSecondLine[1] = item2;
-                PerkButtonNames[2] = Localization.GetText("Time Bonus", 149);
+                PerkButtonNames[2] = Localization.GetText("Time Bonus", (int)StringID.Perks_TBonus);
                 PerkButtonNamesSecondLine[2] = "";
             }
             else
@@ -117,7 +117,7 @@ namespace ObtaTix
             {
                 if (FlagSettings.Platform_UsingLocalizedText)
                 {
-                    perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("MAXIMUM TIME~BONUS ATTAINED", 147));
+                    perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("MAXIMUM TIME~BONUS ATTAINED", (int)StringID.Perks_TimeBonusAttained));
                     string item3 = perkStrings[0];
                     string item4 = perkStrings[1];
                     PerkButtonNames[3] = item3;
@@ -131,7 +131,7 @@ namespace ObtaTix
             }
             else if (FlagSettings.Platform_UsingLocalizedText)
             {
-                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("USE~KNOWLEDGE", 140));
+                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("USE~KNOWLEDGE", (int)StringID.Button_UseKnowledge));
                 string item5 = perkStrings[0];
                 string item6 = perkStrings[1];
                 PerkButtonNames[3] = item5;
@@ -146,7 +146,7 @@ namespace ObtaTix
             // arrays held.
             if (FlagSettings.Platform_UsingLocalizedText)
             {
-                PerkButtonNames[9] = Localization.GetText("BACK", 129);
+                PerkButtonNames[9] = Localization.GetText("BACK", (int)StringID.Button_Back);
                 PerkButtonNamesSecondLine[9] = "";
             }
             else

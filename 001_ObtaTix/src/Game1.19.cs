@@ -21,7 +21,7 @@ namespace ObtaTix
         {
             if (FlagSettings.Platform_UsingLocalizedText)
             {
-                DrawTextWithDropShadow(Localization.GetText("SHOP", 137), Rescale(2.5f), Reposition(new Vector2(-1555 + MenuOrigin.X, 30)), Color.White, 1 * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, false);
+                DrawTextWithDropShadow(Localization.GetText("SHOP", (int)StringID.Button_Shop), Rescale(2.5f), Reposition(new Vector2(-1555 + MenuOrigin.X, 30)), Color.White, 1 * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, false);
             }
             else
                 DrawTextWithDropShadow(Localize(StringID.MissionInfoShop), Rescale(2.5f), Reposition(new Vector2(-1555 + MenuOrigin.X, 30)), Color.White, 1 * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution, false, false);
@@ -42,7 +42,7 @@ namespace ObtaTix
 
                     if (FlagSettings.Platform_UsingLocalizedText)
                     {
-                        DrawTextWithDropShadow(Localization.GetText("Knowledge: ", 81) + (TotalKnowledge - (int)Knowledgeearned) + numbershit2 + (int)Knowledgeearned, Rescale(1),
+                        DrawTextWithDropShadow(Localization.GetText("Knowledge: ", (int)StringID.GameInfo_Knowledge) + (TotalKnowledge - (int)Knowledgeearned) + numbershit2 + (int)Knowledgeearned, Rescale(1),
                             Reposition(new Vector2(-1545 + MenuOrigin.X, 60)), Color.White, .8f, NewFont, PointBlendBatch, ScreenResolution);
                     }
                     else
@@ -53,7 +53,7 @@ namespace ObtaTix
                 else
                 if (FlagSettings.Platform_UsingLocalizedText)
                 {
-                    DrawTextWithDropShadow(Localization.GetText("Knowledge: ", 81) + TotalKnowledge, Rescale(1),
+                    DrawTextWithDropShadow(Localization.GetText("Knowledge: ", (int)StringID.GameInfo_Knowledge) + TotalKnowledge, Rescale(1),
                 Reposition(new Vector2(-1545 + MenuOrigin.X, 60)), Color.White, .8f, NewFont, PointBlendBatch, ScreenResolution);
                 }
                 else
@@ -70,7 +70,7 @@ namespace ObtaTix
                 {
                     // The translated string must split on '~' into at least three parts. Indexes 0
                     // to 2 are read directly, and fewer parts would throw.
-                    List<string> TextToUse = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Increase the knowledge~earned from playing~each level", 150));
+                    List<string> TextToUse = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Increase the knowledge~earned from playing~each level", (int)StringID.Perks_KBonusInfo));
 
                     string FirstLine = TextToUse[0];
                     string SecondLine = TextToUse[1];
@@ -86,7 +86,7 @@ namespace ObtaTix
                                Color.White * .5f * KnowldgePurchaseAlpha, 1, NewFont, PointBlendBatch, ScreenResolution);
 
 
-                    List<string> TextToUseb = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Increase the time~limit for completing~each level", 151));
+                    List<string> TextToUseb = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Increase the time~limit for completing~each level", (int)StringID.Perks_TBonusInfo));
 
                     string FirstLineb = TextToUseb[0];
                     string SecondLineb = TextToUseb[1];
@@ -188,7 +188,7 @@ namespace ObtaTix
                                                 // This translation must split into at least two
                                                 // parts on '~'. The result is stored in the shared
                                                 // perkStrings field, not in a local.
-                                                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("MAXIMUM KNOWLEDGE~MULTIPLIER REACHED", 145));
+                                                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("MAXIMUM KNOWLEDGE~MULTIPLIER REACHED", (int)StringID.Button_KMax));
 
                                                 string FirstLine = perkStrings[0];
                                                 string SecondLine = perkStrings[1];
@@ -233,7 +233,7 @@ namespace ObtaTix
 
                                             if (FlagSettings.Platform_UsingLocalizedText)
                                             {
-                                                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("MAXIMUM TIME~MULTIPLIER UNLOCKED", 146));
+                                                perkStrings = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("MAXIMUM TIME~MULTIPLIER UNLOCKED", (int)StringID.Button_TMax));
 
                                                 string FirstLine = perkStrings[0];
                                                 string SecondLine = perkStrings[1];
@@ -300,7 +300,7 @@ namespace ObtaTix
                                     {
                                         // Each knowledge level adds 10 percent. For example, level
                                         // 3 shows "+ 30 %".
-                                        DrawJustifiedText(Localization.GetText("Knowledge: ", 81) + " + " + (currValue * 10) + " %",
+                                        DrawJustifiedText(Localization.GetText("Knowledge: ", (int)StringID.GameInfo_Knowledge) + " + " + (currValue * 10) + " %",
                                    Rescale(1.2f), Reposition(new Vector2(PerkButtonPositions[i].X + MenuOrigin.X, PerkButtonPositions[i].Y)),
                                    Color.White, .5f * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution);
                                     }
@@ -316,7 +316,7 @@ namespace ObtaTix
                                     currValue = UnlockedTimeBonus;
                                     if (FlagSettings.Platform_UsingLocalizedText)
                                     {
-                                        DrawJustifiedText(Localization.GetText("TIMERS", 93) + " + " + (currValue * TimeBonusPercentage) + " %",
+                                        DrawJustifiedText(Localization.GetText("TIMERS", (int)StringID.GameInfo_Timers) + " + " + (currValue * TimeBonusPercentage) + " %",
                                    Rescale(1.2f), Reposition(new Vector2(PerkButtonPositions[i].X + MenuOrigin.X, PerkButtonPositions[i].Y)),
                                    Color.White, .5f * KnowldgePurchaseAlpha, NewFont, PointBlendBatch, ScreenResolution);
                                     }

@@ -255,16 +255,16 @@ namespace ObtaTix
 				// replace a padding entry rather than be added. Anything reading the table must
 				// handle a null name and a zero target on the padding entries.
 				LevelScores = new[]{
-					new StructMissionInfo(0, 0, Localization.GetText("Amoeba", 7)),	////01
-					new StructMissionInfo(0, 100, Localization.GetText("Plankton", 8)),	
-					new StructMissionInfo(0, 150, Localization.GetText("Green Algae", 9)),	
-					new StructMissionInfo(0, 150, Localization.GetText("Krill", 10)),	
-					new StructMissionInfo(0, 200, Localization.GetText("Penicillin", 11)),	
-					new StructMissionInfo(0, 200, Localization.GetText("Yeast", 12)),	
-					new StructMissionInfo(0, 250, Localization.GetText("Dust Mite", 13)),	
-					new StructMissionInfo(0, 250, Localization.GetText("Bed Bug", 14)),	
-					new StructMissionInfo(0, 300, Localization.GetText("N1H1", 15)),	
-					new StructMissionInfo(0, 300, Localization.GetText("T-Virus", 16)),	//10
+					new StructMissionInfo(0, 0, Localization.GetText("Amoeba", (int)StringID.MicroOrganism_Lvl1)),	////01
+					new StructMissionInfo(0, 100, Localization.GetText("Plankton", (int)StringID.MicroOrganism_Lvl2)),	
+					new StructMissionInfo(0, 150, Localization.GetText("Green Algae", (int)StringID.MicroOrganism_Lvl3)),	
+					new StructMissionInfo(0, 150, Localization.GetText("Krill", (int)StringID.MicroOrganism_Lvl4)),	
+					new StructMissionInfo(0, 200, Localization.GetText("Penicillin", (int)StringID.MicroOrganism_Lvl5)),	
+					new StructMissionInfo(0, 200, Localization.GetText("Yeast", (int)StringID.MicroOrganism_Lvl6)),	
+					new StructMissionInfo(0, 250, Localization.GetText("Dust Mite", (int)StringID.MicroOrganism_Lvl7)),	
+					new StructMissionInfo(0, 250, Localization.GetText("Bed Bug", (int)StringID.MicroOrganism_Lvl8)),	
+					new StructMissionInfo(0, 300, Localization.GetText("N1H1", (int)StringID.MicroOrganism_Lvl9)),	
+					new StructMissionInfo(0, 300, Localization.GetText("T-Virus", (int)StringID.MicroOrganism_Lvl10)),	//10
 					new StructMissionInfo(0, 0, null),	
 					new StructMissionInfo(0, 0, null),	
 					new StructMissionInfo(0, 0, null),	
@@ -296,21 +296,21 @@ namespace ObtaTix
 					new StructMissionInfo(0, 0, null),	
 					new StructMissionInfo(0, 0, null),	//40
 					
-					new StructMissionInfo(1, 50, Localization.GetText("Sea Sponge", 17)),	//41
-					new StructMissionInfo(1, 100, Localization.GetText("Coral", 18)),	
-					new StructMissionInfo(1, 150, Localization.GetText("Sea Cucumber", 19)),	
-					new StructMissionInfo(1, 150, Localization.GetText("Jellyfish", 20)),	
-					new StructMissionInfo(1, 200, Localization.GetText("Octopus", 21)),	//45
-					new StructMissionInfo(1, 200, Localization.GetText("Turtle", 22)),	
-					new StructMissionInfo(1, 200, Localization.GetText("Catfish", 23)),	
-					new StructMissionInfo(1, 200, Localization.GetText("Dogfish", 24)),	
-					new StructMissionInfo(1, 200, Localization.GetText("Crab", 25)),	
-					new StructMissionInfo(1, 250, Localization.GetText("Giant Crab", 26)),	//50
-					new StructMissionInfo(1, 250, Localization.GetText("Flying Fish", 27)),	
-					new StructMissionInfo(1, 250, Localization.GetText("Shark", 28)),	
-					new StructMissionInfo(1, 300, Localization.GetText("Whale", 29)),	
-					new StructMissionInfo(1, 300, Localization.GetText("Whale Shark", 30)),	
-					new StructMissionInfo(1, 300, Localization.GetText("Dolphin", 31)),	//55
+					new StructMissionInfo(1, 50, Localization.GetText("Sea Sponge", (int)StringID.Ocean_Lvl1)),	//41
+					new StructMissionInfo(1, 100, Localization.GetText("Coral", (int)StringID.Ocean_Lvl2)),	
+					new StructMissionInfo(1, 150, Localization.GetText("Sea Cucumber", (int)StringID.Ocean_Lvl3)),	
+					new StructMissionInfo(1, 150, Localization.GetText("Jellyfish", (int)StringID.Ocean_Lvl4)),	
+					new StructMissionInfo(1, 200, Localization.GetText("Octopus", (int)StringID.Ocean_Lvl5)),	//45
+					new StructMissionInfo(1, 200, Localization.GetText("Turtle", (int)StringID.Ocean_Lvl6)),	
+					new StructMissionInfo(1, 200, Localization.GetText("Catfish", (int)StringID.Ocean_Lvl7)),	
+					new StructMissionInfo(1, 200, Localization.GetText("Dogfish", (int)StringID.Ocean_Lvl8)),	
+					new StructMissionInfo(1, 200, Localization.GetText("Crab", (int)StringID.Ocean_Lvl9)),	
+					new StructMissionInfo(1, 250, Localization.GetText("Giant Crab", (int)StringID.Ocean_Lvl10)),	//50
+					new StructMissionInfo(1, 250, Localization.GetText("Flying Fish", (int)StringID.Ocean_Lvl11)),	
+					new StructMissionInfo(1, 250, Localization.GetText("Shark", (int)StringID.Ocean_Lvl12)),	
+					new StructMissionInfo(1, 300, Localization.GetText("Whale", (int)StringID.Ocean_Lvl13)),	
+					new StructMissionInfo(1, 300, Localization.GetText("Whale Shark", (int)StringID.Ocean_Lvl14)),	
+					new StructMissionInfo(1, 300, Localization.GetText("Dolphin", (int)StringID.Ocean_Lvl15)),	//55
 					new StructMissionInfo(1, 0, null),	
 					new StructMissionInfo(1, 0, null),	
 					new StructMissionInfo(1, 0, null),	
@@ -337,21 +337,21 @@ namespace ObtaTix
 					new StructMissionInfo(1, 0, null),	
 					new StructMissionInfo(1, 0, null),	//80
 					
-					new StructMissionInfo(2, 50, Localization.GetText("Coconut", 32)),	//81
-					new StructMissionInfo(2, 50, Localization.GetText("Cactus", 33)),	
-					new StructMissionInfo(2, 100, Localization.GetText("Fiddler Crab", 34)),	
-					new StructMissionInfo(2, 100, Localization.GetText("Mud Skipper", 35)),	
-					new StructMissionInfo(2, 150, Localization.GetText("Egg", 36)),	
-					new StructMissionInfo(2, 150, Localization.GetText("Chicken", 37)),	
-					new StructMissionInfo(2, 200, Localization.GetText("Rice", 38)),	
-					new StructMissionInfo(2, 200, Localization.GetText("Penguin", 39)),	
-					new StructMissionInfo(2, 250, Localization.GetText("Capybara", 40)),	
-					new StructMissionInfo(2, 250, Localization.GetText("Flamingo", 41)),	
-					new StructMissionInfo(2, 250, Localization.GetText("Durian", 42)),	
-					new StructMissionInfo(2, 300, Localization.GetText("Kitten", 43)),	
-					new StructMissionInfo(2, 300, Localization.GetText("Tiger", 44)),	
-					new StructMissionInfo(2, 300, Localization.GetText("Cube Watermelon", 45)),	
-					new StructMissionInfo(2, 300, Localization.GetText("Sloth", 46)),	
+					new StructMissionInfo(2, 50, Localization.GetText("Coconut", (int)StringID.Land_Lvl1)),	//81
+					new StructMissionInfo(2, 50, Localization.GetText("Cactus", (int)StringID.Land_Lvl2)),	
+					new StructMissionInfo(2, 100, Localization.GetText("Fiddler Crab", (int)StringID.Land_Lvl3)),	
+					new StructMissionInfo(2, 100, Localization.GetText("Mud Skipper", (int)StringID.Land_Lvl4)),	
+					new StructMissionInfo(2, 150, Localization.GetText("Egg", (int)StringID.Land_Lvl5)),	
+					new StructMissionInfo(2, 150, Localization.GetText("Chicken", (int)StringID.Land_Lvl6)),	
+					new StructMissionInfo(2, 200, Localization.GetText("Rice", (int)StringID.Land_Lvl7)),	
+					new StructMissionInfo(2, 200, Localization.GetText("Penguin", (int)StringID.Land_Lvl8)),	
+					new StructMissionInfo(2, 250, Localization.GetText("Capybara", (int)StringID.Land_Lvl9)),	
+					new StructMissionInfo(2, 250, Localization.GetText("Flamingo", (int)StringID.Land_Lvl10)),	
+					new StructMissionInfo(2, 250, Localization.GetText("Durian", (int)StringID.Land_Lvl11)),	
+					new StructMissionInfo(2, 300, Localization.GetText("Kitten", (int)StringID.Land_Lvl12)),	
+					new StructMissionInfo(2, 300, Localization.GetText("Tiger", (int)StringID.Land_Lvl13)),	
+					new StructMissionInfo(2, 300, Localization.GetText("Cube Watermelon", (int)StringID.Land_Lvl14)),	
+					new StructMissionInfo(2, 300, Localization.GetText("Sloth", (int)StringID.Land_Lvl15)),	
 					new StructMissionInfo(2, 0, null),	
 					new StructMissionInfo(2, 0, null),	
 					new StructMissionInfo(2, 0, null),	
@@ -378,26 +378,26 @@ namespace ObtaTix
 					new StructMissionInfo(2, 0, null),	
 					new StructMissionInfo(2, 0, null),	//120
 					
-					new StructMissionInfo(3, 50, Localization.GetText("Monkey", 47)),	
-					new StructMissionInfo(3, 50, Localization.GetText("Human", 48)),	
-					new StructMissionInfo(3, 100, Localization.GetText("Pig", 49)),	
-					new StructMissionInfo(3, 100, Localization.GetText("Banyan Tree", 50)),
-					new StructMissionInfo(3, 100, Localization.GetText("Wagyu", 51)),
-					new StructMissionInfo(3, 150, Localization.GetText("Monkey Astronaut", 52)),	
-					new StructMissionInfo(3, 150, Localization.GetText("Vampire", 53)),	
-					new StructMissionInfo(3, 150, Localization.GetText("Vampire Hunter", 54)),	
-					new StructMissionInfo(3, 200, Localization.GetText("Bigfoot", 55)),	
-					new StructMissionInfo(3, 200, Localization.GetText("LochNess monster", 56)),	
-					new StructMissionInfo(3, 200, Localization.GetText("Mermaid", 57)),	
-					new StructMissionInfo(3, 200, Localization.GetText("Honest Politician", 58)),	
-					new StructMissionInfo(3, 250, Localization.GetText("Zombie", 59)),	
-					new StructMissionInfo(3, 250, Localization.GetText("Ninja Terrapin", 60)),	
-					new StructMissionInfo(3, 250, Localization.GetText("Darwin", 61)),	
-					new StructMissionInfo(3, 300, Localization.GetText("Merlion", 62)),	
-					new StructMissionInfo(3, 300, Localization.GetText("Giant Spiders", 63)),	
-					new StructMissionInfo(3, 300, Localization.GetText("Immortality", 64)),	
-					new StructMissionInfo(3, 300, Localization.GetText("Killer robots", 65)),	
-					new StructMissionInfo(3, 300, Localization.GetText("Sentient Computer", 66)),	//140
+					new StructMissionInfo(3, 50, Localization.GetText("Monkey", (int)StringID.ComplexLife_Lvl1)),	
+					new StructMissionInfo(3, 50, Localization.GetText("Human", (int)StringID.ComplexLife_Lvl2)),	
+					new StructMissionInfo(3, 100, Localization.GetText("Pig", (int)StringID.ComplexLife_Lvl3)),	
+					new StructMissionInfo(3, 100, Localization.GetText("Banyan Tree", (int)StringID.ComplexLife_Lvl4)),
+					new StructMissionInfo(3, 100, Localization.GetText("Wagyu", (int)StringID.ComplexLife_Lvl5)),
+					new StructMissionInfo(3, 150, Localization.GetText("Monkey Astronaut", (int)StringID.ComplexLife_Lvl6)),	
+					new StructMissionInfo(3, 150, Localization.GetText("Vampire", (int)StringID.ComplexLife_Lvl7)),	
+					new StructMissionInfo(3, 150, Localization.GetText("Vampire Hunter", (int)StringID.ComplexLife_Lvl8)),	
+					new StructMissionInfo(3, 200, Localization.GetText("Bigfoot", (int)StringID.ComplexLife_Lvl9)),	
+					new StructMissionInfo(3, 200, Localization.GetText("LochNess monster", (int)StringID.ComplexLife_Lvl10)),	
+					new StructMissionInfo(3, 200, Localization.GetText("Mermaid", (int)StringID.ComplexLife_Lvl11)),	
+					new StructMissionInfo(3, 200, Localization.GetText("Honest Politician", (int)StringID.ComplexLife_Lvl12)),	
+					new StructMissionInfo(3, 250, Localization.GetText("Zombie", (int)StringID.ComplexLife_Lvl13)),	
+					new StructMissionInfo(3, 250, Localization.GetText("Ninja Terrapin", (int)StringID.ComplexLife_Lvl14)),	
+					new StructMissionInfo(3, 250, Localization.GetText("Darwin", (int)StringID.ComplexLife_Lvl15)),	
+					new StructMissionInfo(3, 300, Localization.GetText("Merlion", (int)StringID.ComplexLife_Lvl16)),	
+					new StructMissionInfo(3, 300, Localization.GetText("Giant Spiders", (int)StringID.ComplexLife_Lvl17)),	
+					new StructMissionInfo(3, 300, Localization.GetText("Immortality", (int)StringID.ComplexLife_Lvl18)),	
+					new StructMissionInfo(3, 300, Localization.GetText("Killer robots", (int)StringID.ComplexLife_Lvl19)),	
+					new StructMissionInfo(3, 300, Localization.GetText("Sentient Computer", (int)StringID.ComplexLife_Lvl20)),	//140
 					new StructMissionInfo(3, 0, null),	
 					new StructMissionInfo(3, 0, null),	
 					new StructMissionInfo(3, 0, null),	
@@ -460,16 +460,16 @@ namespace ObtaTix
 					new StructMissionInfo(4, 0, null),	
 					new StructMissionInfo(4, 0, null),	//200
 					
-					new StructMissionInfo(5, 50, Localization.GetText("The Big Bang", 67)),	//201
-					new StructMissionInfo(5, 50, Localization.GetText("Theia", 68)),	//202
-					new StructMissionInfo(5, 150, Localization.GetText("The Moon", 69)),
-					new StructMissionInfo(5, 150, Localization.GetText("Earth", 70)),
-					new StructMissionInfo(5, 150, Localization.GetText("The Sun", 71)),	
-					new StructMissionInfo(5, 200, Localization.GetText("Saturn", 72)),	//206
-					new StructMissionInfo(5, 200, Localization.GetText("The Solar System", 73)),	//207
-					new StructMissionInfo(5, 250, Localization.GetText("The Galaxy", 74)),	//208
-					new StructMissionInfo(5, 250, Localization.GetText("The Metaverse", 75)),	//209
-					new StructMissionInfo(5, 300, Localization.GetText("Infinity", 76)),	
+					new StructMissionInfo(5, 50, Localization.GetText("The Big Bang", (int)StringID.Universe_Lvl1)),	//201
+					new StructMissionInfo(5, 50, Localization.GetText("Theia", (int)StringID.Universe_Lvl2)),	//202
+					new StructMissionInfo(5, 150, Localization.GetText("The Moon", (int)StringID.Universe_Lvl3)),
+					new StructMissionInfo(5, 150, Localization.GetText("Earth", (int)StringID.Universe_Lvl4)),
+					new StructMissionInfo(5, 150, Localization.GetText("The Sun", (int)StringID.Universe_Lvl5)),	
+					new StructMissionInfo(5, 200, Localization.GetText("Saturn", (int)StringID.Universe_Lvl6)),	//206
+					new StructMissionInfo(5, 200, Localization.GetText("The Solar System", (int)StringID.Universe_Lvl7)),	//207
+					new StructMissionInfo(5, 250, Localization.GetText("The Galaxy", (int)StringID.Universe_Lvl8)),	//208
+					new StructMissionInfo(5, 250, Localization.GetText("The Metaverse", (int)StringID.Universe_Lvl9)),	//209
+					new StructMissionInfo(5, 300, Localization.GetText("Infinity", (int)StringID.Universe_Lvl10)),	
 					new StructMissionInfo(5, 0, null),	
 					new StructMissionInfo(5, 0, null),	
 					new StructMissionInfo(5, 0, null),	

@@ -339,12 +339,12 @@ namespace ObtaTix
             {
                 // Slot 4 is Time Trial and slot 5 is The Universe. This is why the text ids here
                 // run 1, 2, 3, 4, 6, 5 and why the short label for slot 4 is "Ex.".
-                this.WorldNames[0] = ObtaTix.Engine.Localization.Localization.GetText("MicroOrganisms",1);
-                WorldNames[1] = ObtaTix.Engine.Localization.Localization.GetText("The Ocean",2);
-                WorldNames[2] = ObtaTix.Engine.Localization.Localization.GetText("The Land", 3);
-                WorldNames[3] = ObtaTix.Engine.Localization.Localization.GetText("Complex Life", 4);
-                WorldNames[4] = ObtaTix.Engine.Localization.Localization.GetText("Time Trial", 6);
-                WorldNames[5] = ObtaTix.Engine.Localization.Localization.GetText("The Universe", 5);
+                this.WorldNames[0] = ObtaTix.Engine.Localization.Localization.GetText("MicroOrganisms",(int)Engine.Localization.StringID.WorldTitle_Organism);
+                WorldNames[1] = ObtaTix.Engine.Localization.Localization.GetText("The Ocean",(int)Engine.Localization.StringID.WorldTitle_Ocean);
+                WorldNames[2] = ObtaTix.Engine.Localization.Localization.GetText("The Land", (int)Engine.Localization.StringID.WorldTitle_Land);
+                WorldNames[3] = ObtaTix.Engine.Localization.Localization.GetText("Complex Life", (int)Engine.Localization.StringID.WorldTitle_CLife);
+                WorldNames[4] = ObtaTix.Engine.Localization.Localization.GetText("Time Trial", (int)Engine.Localization.StringID.WorldTitle_TimeTrial);
+                WorldNames[5] = ObtaTix.Engine.Localization.Localization.GetText("The Universe", (int)Engine.Localization.StringID.WorldTitle_Universe);
             }
 
             MiniPhoneWorldNames[0] = "i";
@@ -386,7 +386,7 @@ namespace ObtaTix
             // texts, and the number picks which one it uses.
             for (int i = 1; i < 11; i++)
             {
-                TutorialText A = new TutorialText(i, this.NewFont, ObtaTix.Engine.Localization.Localization.GetText("Tap the numbers as they appear on screen~before the timer runs out.",157), ObtaTix.Engine.Localization.Localization.GetText("Numbers in square boxes must be tapped from low to high.~The arrow markers will guide you.",158), ObtaTix.Engine.Localization.Localization.GetText("Numbers in circles must be tapped from high to low.",159), ObtaTix.Engine.Localization.Localization.GetText("Count up through numbers in squares and~Count down through numbers in circles.",160), ObtaTix.Engine.Localization.Localization.GetText("Hint: When tapping large numbers~wait to see if smaller ones appear~from underneath before carrying on.",161), ObtaTix.Engine.Localization.Localization.GetText("Every other round, the colors are inverted.~When inverted,  square numbers count down~and circles count up.",162), ObtaTix.Engine.Localization.Localization.GetText("Everything is quiet....The new universe is about to begin.",154), ObtaTix.Engine.Localization.Localization.GetText("You are the DNA architect,  the sequencer of all lives.",155), ObtaTix.Engine.Localization.Localization.GetText("You are a Mathematican of the Future...go create!",156), this);
+                TutorialText A = new TutorialText(i, this.NewFont, ObtaTix.Engine.Localization.Localization.GetText("Tap the numbers as they appear on screen~before the timer runs out.",(int)Engine.Localization.StringID.Level_Tutorial01), ObtaTix.Engine.Localization.Localization.GetText("Numbers in square boxes must be tapped from low to high.~The arrow markers will guide you.",(int)Engine.Localization.StringID.Level_Tutorial02), ObtaTix.Engine.Localization.Localization.GetText("Numbers in circles must be tapped from high to low.",(int)Engine.Localization.StringID.Level_Tutorial03), ObtaTix.Engine.Localization.Localization.GetText("Count up through numbers in squares and~Count down through numbers in circles.",(int)Engine.Localization.StringID.Level_Tutorial04), ObtaTix.Engine.Localization.Localization.GetText("Hint: When tapping large numbers~wait to see if smaller ones appear~from underneath before carrying on.",(int)Engine.Localization.StringID.Level_Tutorial05), ObtaTix.Engine.Localization.Localization.GetText("Every other round, the colors are inverted.~When inverted,  square numbers count down~and circles count up.",(int)Engine.Localization.StringID.Level_Tutorial06), ObtaTix.Engine.Localization.Localization.GetText("Everything is quiet....The new universe is about to begin.",(int)Engine.Localization.StringID.Introduction_Text_Part1), ObtaTix.Engine.Localization.Localization.GetText("You are the DNA architect,  the sequencer of all lives.",(int)Engine.Localization.StringID.Introduction_Text_Part2), ObtaTix.Engine.Localization.Localization.GetText("You are a Mathematican of the Future...go create!",(int)Engine.Localization.StringID.Introduction_Text_Part3), this);
 
                 this.tutorialtext.Add(A);
             }

@@ -375,7 +375,7 @@ namespace ObtaTix
                         float alpha = 1;
                         if (FlagSettings.Platform_UsingLocalizedText)
                         {
-                            this.DrawTextWithDropShadow(Localization.Localization.GetText("Previous Best: ", 120) + LevelScores[ActiveLevel + CurrentWorld * 40].Score, Rescale(fontScale * 0.7f, false), Reposition(new Vector2(750, 40)), Color.YellowGreen, alpha, NewFont, pointSpriteBatch, Vector2.One, false, true);
+                            this.DrawTextWithDropShadow(Localization.Localization.GetText("Previous Best: ", (int)Engine.Localization.StringID.Results_PreviousBest) + LevelScores[ActiveLevel + CurrentWorld * 40].Score, Rescale(fontScale * 0.7f, false), Reposition(new Vector2(750, 40)), Color.YellowGreen, alpha, NewFont, pointSpriteBatch, Vector2.One, false, true);
                         }
 
                         else
@@ -425,7 +425,7 @@ namespace ObtaTix
                 // The overlay is stretched over the whole reference screen after all other
                 // gameloop drawing, so it covers the play field.
                 blendbatch.Draw(WhitePixelAlpha, Vector2.Zero, null, new Color(190, 190, 190), 0, new Vector2(0, 0), Reposition(ReferencescreenRes), SpriteEffects.None, 0);
-                blendbatch.DrawString(NewFont, Localization.Localization.GetText("Game Paused", 87), Reposition(new Vector2(200, 200)), Color.Black, 0, new Vector2(0, 0), Rescale(2), SpriteEffects.None, 0);
+                blendbatch.DrawString(NewFont, Localization.Localization.GetText("Game Paused", (int)Engine.Localization.StringID.GameInfo_Paused), Reposition(new Vector2(200, 200)), Color.Black, 0, new Vector2(0, 0), Rescale(2), SpriteEffects.None, 0);
             }
         }
 

@@ -35,7 +35,7 @@ namespace ObtaTix {
                 if (FlagSettings.Platform_UsingLocalizedText) {
                     egg.DrawZygotte(blendbatch, NumericTileSheet, this, MenuZoom.X, MenuOrigin, PointBlendBatch, 
                         ScreenResolution, NewFont, ScoreFont,
-                        WorldPercentages, WorldNames, MiniPhoneWorldNames, MiniPhone, FreezeZoomTargetValue, NewLevelsAvailableInThisWorld, NewLevelsCanBePurchasedInThisWorld, NumericTileSheet, KnowldgePurchaseAlpha, ObtaTix.Engine.Localization.Localization.GetText("Unlock",130), ObtaTix.Engine.Localization.Localization.GetText("Play",136), ObtaTix.Engine.Localization.Localization.GetText("Complete",142));
+                        WorldPercentages, WorldNames, MiniPhoneWorldNames, MiniPhone, FreezeZoomTargetValue, NewLevelsAvailableInThisWorld, NewLevelsCanBePurchasedInThisWorld, NumericTileSheet, KnowldgePurchaseAlpha, ObtaTix.Engine.Localization.Localization.GetText("Unlock",(int)StringID.Button_Unlock), ObtaTix.Engine.Localization.Localization.GetText("Play",(int)StringID.Button_Play), ObtaTix.Engine.Localization.Localization.GetText("Complete",(int)StringID.Button_Complete));
                 } else {
                     egg.DrawZygotte(blendbatch, NumericTileSheet, this, MenuZoom.X, MenuOrigin, PointBlendBatch,
                         ScreenResolution, NewFont, ScoreFont,

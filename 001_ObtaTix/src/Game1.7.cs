@@ -57,7 +57,7 @@ namespace ObtaTix
 
 					if (FlagSettings.Platform_UsingLocalizedText)
 					{
-						DrawTextWithDropShadow(Localization.GetText("Knowledge: ", 81) + (TotalKnowledge - (int)Knowledgeearned) + PlusSymbol + ((int)Knowledgeearned), Rescale(1f), Reposition(new Vector2(30 + XOffset, 70)), Color.White, .8f * tempzoom, NewFont, PointBlendBatch, ScreenResolution);
+						DrawTextWithDropShadow(Localization.GetText("Knowledge: ", (int)StringID.GameInfo_Knowledge) + (TotalKnowledge - (int)Knowledgeearned) + PlusSymbol + ((int)Knowledgeearned), Rescale(1f), Reposition(new Vector2(30 + XOffset, 70)), Color.White, .8f * tempzoom, NewFont, PointBlendBatch, ScreenResolution);
 					}
 					else
 					{
@@ -68,7 +68,7 @@ namespace ObtaTix
 				{
 					if (FlagSettings.Platform_UsingLocalizedText)
 					{
-						DrawTextWithDropShadow(Localization.GetText("Knowledge: ", 81) + (TotalKnowledge), Rescale(1f), Reposition(new Vector2(30 + XOffset, 70)), Color.White, .8f * tempzoom, NewFont, PointBlendBatch, ScreenResolution);
+						DrawTextWithDropShadow(Localization.GetText("Knowledge: ", (int)StringID.GameInfo_Knowledge) + (TotalKnowledge), Rescale(1f), Reposition(new Vector2(30 + XOffset, 70)), Color.White, .8f * tempzoom, NewFont, PointBlendBatch, ScreenResolution);
 					}
 					else
 					{
@@ -84,7 +84,7 @@ namespace ObtaTix
 					bool Byref;
 					if (FlagSettings.Platform_UsingLocalizedText)
 					{
-						DrawTextWithDropShadow(Localization.GetText("Total Time: ", 82) + GetWorldTime(out Byref), Rescale(1f), Reposition(new Vector2(20 + XOffset, 82)), Color.White, .8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+						DrawTextWithDropShadow(Localization.GetText("Total Time: ", (int)StringID.GameInfo_TotalTime) + GetWorldTime(out Byref), Rescale(1f), Reposition(new Vector2(20 + XOffset, 82)), Color.White, .8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 					}
 					else
 					{
@@ -95,7 +95,7 @@ namespace ObtaTix
 				{
 					if (FlagSettings.Platform_UsingLocalizedText)
 					{
-						DrawTextWithDropShadow(Localization.GetText("Combined Score: ", 83) + GetWorldScore(CurrentWorld), Rescale(1f), Reposition(new Vector2(20 + XOffset, 82)), Color.White, .8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+						DrawTextWithDropShadow(Localization.GetText("Combined Score: ", (int)StringID.GameInfo_CombinedScore) + GetWorldScore(CurrentWorld), Rescale(1f), Reposition(new Vector2(20 + XOffset, 82)), Color.White, .8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 					}
 					else
 					{
@@ -190,7 +190,7 @@ namespace ObtaTix
 							{
 								// The localized string must contain a "~", because both halves are
 								// read by index.
-								List<String> brokenText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Complete previous stage~or use $K to unlock.", 86));
+								List<String> brokenText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Complete previous stage~or use $K to unlock.", (int)StringID.GameInfo_LevelUnlocking));
 								string firstPart = brokenText[0];
 								string secondPart = brokenText[1];
 								// French wording is longer, so it is shrunk to fit the strip. The
@@ -223,7 +223,7 @@ namespace ObtaTix
 								}
 								if (FlagSettings.Platform_UsingLocalizedText)
 								{
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("Unlock", 130), Rescale(fontscale), Reposition(new Vector2(550 + XOffset, 263)), Color.Black, 0.8f * MissionInfoAlpha, NewFont, pointSpritebatchbopLayer, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("Unlock", (int)StringID.Button_Unlock), Rescale(fontscale), Reposition(new Vector2(550 + XOffset, 263)), Color.Black, 0.8f * MissionInfoAlpha, NewFont, pointSpritebatchbopLayer, ScreenResolution);
 								}
 								else
 								{
@@ -235,15 +235,15 @@ namespace ObtaTix
 						{
 							if (FlagSettings.Platform_UsingLocalizedText)
 							{
-								DrawTextWithDropShadow(Localization.GetText("Knowledge Cost: ", 77) + "   ", Rescale(1f), Reposition(new Vector2(550 + XOffset, 70)), Color.White, 0.8f * MissionInfoAlpha, NewFont, blendbatch, ScreenResolution); // Text Kcost Unlock
+								DrawTextWithDropShadow(Localization.GetText("Knowledge Cost: ", (int)StringID.GameInfo_KCost) + "   ", Rescale(1f), Reposition(new Vector2(550 + XOffset, 70)), Color.White, 0.8f * MissionInfoAlpha, NewFont, blendbatch, ScreenResolution); // Text Kcost Unlock
 								// The cost comes from the same 40-per-world LevelScores slot as
 								// the selected mission.
-								DrawTextWithDropShadow(LevelScores[CurrentWorld * 40 + SelectedMission].RequiredKnowledgeToUnlock + Localization.GetText(" To Unlock", 85), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Color.White, 0.8f * MissionInfoAlpha, NewFont, blendbatch, ScreenResolution); // Text to Unlock
+								DrawTextWithDropShadow(LevelScores[CurrentWorld * 40 + SelectedMission].RequiredKnowledgeToUnlock + Localization.GetText(" To Unlock", (int)StringID.GameInfo_ToUnlock), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Color.White, 0.8f * MissionInfoAlpha, NewFont, blendbatch, ScreenResolution); // Text to Unlock
 
-								DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", 136), Rescale(3f, false), Reposition(new Vector2(550 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+								DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", (int)StringID.Button_Play), Rescale(3f, false), Reposition(new Vector2(550 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 								// The NEW tag takes its colour from the first zygote's animated
 								// colour, so it pulses with it.
-								DrawVerticalCentredTextWithDropShadow(Localization.GetText("NEW", 167), Rescale(1f), Reposition(new Vector2(700 + XOffset, 263)), zygotes[0].NewColourObj.GetColour(), 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);// NEW text
+								DrawVerticalCentredTextWithDropShadow(Localization.GetText("NEW", (int)StringID.Level_NewNotify), Rescale(1f), Reposition(new Vector2(700 + XOffset, 263)), zygotes[0].NewColourObj.GetColour(), 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);// NEW text
 							}
 							else
 							{
@@ -273,13 +273,13 @@ namespace ObtaTix
 									// In French, the button starts at 520 to match the wider
 									// French button, and NEW moves right to 706 to clear the
 									// longer word.
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", 136), Rescale(3f, false), Reposition(new Vector2(520 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("NEW", 167), Rescale(1f), Reposition(new Vector2(706 + XOffset, 263)), zygotes[0].NewColourObj.GetColour(), 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", (int)StringID.Button_Play), Rescale(3f, false), Reposition(new Vector2(520 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("NEW", (int)StringID.Level_NewNotify), Rescale(1f), Reposition(new Vector2(706 + XOffset, 263)), zygotes[0].NewColourObj.GetColour(), 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 								}
 								else
 								{
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", 136), Rescale(3f, false), Reposition(new Vector2(550 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("NEW", 167), Rescale(1f), Reposition(new Vector2(700 + XOffset, 263)), zygotes[0].NewColourObj.GetColour(), 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", (int)StringID.Button_Play), Rescale(3f, false), Reposition(new Vector2(550 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("NEW", (int)StringID.Level_NewNotify), Rescale(1f), Reposition(new Vector2(700 + XOffset, 263)), zygotes[0].NewColourObj.GetColour(), 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 								}
 							}
 							else
@@ -301,7 +301,7 @@ namespace ObtaTix
 							{
 								// A trailing "-" is added to the play label for missions that
 								// already have a score.
-								DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", 136) + "-", Rescale(3f, false), Reposition(new Vector2(550 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+								DrawVerticalCentredTextWithDropShadow(Localization.GetText("PLAY", (int)StringID.Button_Play) + "-", Rescale(3f, false), Reposition(new Vector2(550 + XOffset, 263)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 							}
 							else
 							{
@@ -323,7 +323,7 @@ namespace ObtaTix
 						{
 							if (FlagSettings.Platform_UsingLocalizedText)
 							{
-								DrawTextWithDropShadow(Localization.GetText("DIFFICULTY:", 180), Rescale(1f), Reposition(new Vector2(550 + XOffset, 70)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+								DrawTextWithDropShadow(Localization.GetText("DIFFICULTY:", (int)StringID.GameInfo_Difficulty), Rescale(1f), Reposition(new Vector2(550 + XOffset, 70)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 							}
 							else
 							{
@@ -334,7 +334,7 @@ namespace ObtaTix
 						{
 							if (FlagSettings.Platform_UsingLocalizedText)
 							{
-								DrawTextWithDropShadow(Localization.GetText("Current Rank: ", 78) + GetRank(CurrentWorld, SelectedMission, 0, false), Rescale(1f), Reposition(new Vector2(550 + XOffset, 70)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+								DrawTextWithDropShadow(Localization.GetText("Current Rank: ", (int)StringID.GameInfo_CurrentRank) + GetRank(CurrentWorld, SelectedMission, 0, false), Rescale(1f), Reposition(new Vector2(550 + XOffset, 70)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 							}
 							else
 							{
@@ -349,7 +349,7 @@ namespace ObtaTix
 							{
 								// LevelTimes is indexed by mission alone, without the world offset
 								// used for LevelScores.
-								DrawTextWithDropShadow(Localization.GetText("Best Time: ", 79) + LevelTimes[SelectedMission], Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+								DrawTextWithDropShadow(Localization.GetText("Best Time: ", (int)StringID.GameInfo_BestTime) + LevelTimes[SelectedMission], Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 							}
 							else
 							{
@@ -367,7 +367,7 @@ namespace ObtaTix
 								Scolors.R = Scolors.B;
 								if (FlagSettings.Platform_UsingLocalizedText)
 								{
-									DrawTextWithDropShadow(Localization.GetText("Normal", 181), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Scolors, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawTextWithDropShadow(Localization.GetText("Normal", (int)StringID.Difficulty_Normal), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Scolors, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 								}
 								else
 								{
@@ -382,7 +382,7 @@ namespace ObtaTix
 								Scolors.G = (byte)(255 - ((255 - Scolors.B) / 2));
 								if (FlagSettings.Platform_UsingLocalizedText)
 								{
-									DrawTextWithDropShadow(Localization.GetText("Hard", 182), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Scolors, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawTextWithDropShadow(Localization.GetText("Hard", (int)StringID.Difficulty_Hard), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Scolors, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 								}
 								else
 								{
@@ -394,7 +394,7 @@ namespace ObtaTix
 								Scolors.G = Scolors.B;
 								if (FlagSettings.Platform_UsingLocalizedText)
 								{
-									DrawTextWithDropShadow(Localization.GetText("Unyielding", 183), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Scolors, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawTextWithDropShadow(Localization.GetText("Unyielding", (int)StringID.Difficulty_Unyielding), Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Scolors, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 								}
 								else
 								{
@@ -406,7 +406,7 @@ namespace ObtaTix
 						{
 							if (FlagSettings.Platform_UsingLocalizedText)
 							{
-								DrawTextWithDropShadow(Localization.GetText("Best Score: ", 80) + LevelScores[CurrentWorld * 40 + SelectedMission].Score, Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+								DrawTextWithDropShadow(Localization.GetText("Best Score: ", (int)StringID.GameInfo_BestScore) + LevelScores[CurrentWorld * 40 + SelectedMission].Score, Rescale(1f), Reposition(new Vector2(550 + XOffset, 82)), Color.White, 0.8f * MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 							}
 							else
 							{
@@ -424,7 +424,7 @@ namespace ObtaTix
 							{
 								if (language == Language.French)
 								{
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("SHOP", 137), Rescale(2f), Reposition(new Vector2(550 + XOffset, 112)), Color.White, MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("SHOP", (int)StringID.Button_Shop), Rescale(2f), Reposition(new Vector2(550 + XOffset, 112)), Color.White, MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 									// The button width follows the label length: 78.5 for
 									// localized French, 85 for non-localized French, and 45
 									// otherwise.
@@ -432,7 +432,7 @@ namespace ObtaTix
 								}
 								else
 								{
-									DrawVerticalCentredTextWithDropShadow(Localization.GetText("SHOP", 137), Rescale(2f), Reposition(new Vector2(550 + XOffset, 112)), Color.White, MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
+									DrawVerticalCentredTextWithDropShadow(Localization.GetText("SHOP", (int)StringID.Button_Shop), Rescale(2f), Reposition(new Vector2(550 + XOffset, 112)), Color.White, MissionInfoAlpha, NewFont, PointBlendBatch, ScreenResolution);
 									PointBlendBatch.Draw(NumericTileSheet, Reposition(new Vector2(548 + XOffset, 112)), WhitePixel2x2Rectangle, BaseButtonColor * MissionInfoAlpha, 0, new Vector2(0, 1), Reposition(new Vector2(45f, 14)), SpriteEffects.None, 0f);
 								}
 							}

@@ -338,7 +338,7 @@ namespace ObtaTix
                         CompleteChain = true;
                         if (FlagSettings.Platform_UsingLocalizedText == true)
                         {
-                            ci.Spawn(NumberLocation, new Vector2(NumberWidth * 0.5f, NumberWidth * 0.5f), inverted, ChainCounter, chainlost, Localization.GetText("CHAIN", 187), Localization.GetText("MAX CHAIN", 188));
+                            ci.Spawn(NumberLocation, new Vector2(NumberWidth * 0.5f, NumberWidth * 0.5f), inverted, ChainCounter, chainlost, Localization.GetText("CHAIN", (int)StringID.ComboNotify_Type1), Localization.GetText("MAX CHAIN", (int)StringID.ComboNotify_Type2));
                         }
                         else
                         {
@@ -448,14 +448,14 @@ namespace ObtaTix
 
             if (FlagSettings.Platform_UsingLocalizedText == true)
             {
-                KPurchaseButtonStrings[0] = Localization.GetText("CANCEL", 126);
-                KPurchaseButtonStrings[1] = Localization.GetText("CONFIRM", 131);
+                KPurchaseButtonStrings[0] = Localization.GetText("CANCEL", (int)StringID.Button_Cancel);
+                KPurchaseButtonStrings[1] = Localization.GetText("CONFIRM", (int)StringID.Button_Confirm);
 
-                KPurchaseButtonStrings[2] = Localization.GetText("CANCEL", 126);
+                KPurchaseButtonStrings[2] = Localization.GetText("CANCEL", (int)StringID.Button_Cancel);
                 KPurchaseButtonStrings[3] = Localize(StringID.IAP15);
                 KPurchaseButtonStrings[4] = Localize(StringID.IAP16);
-                KPurchaseButtonStrings[5] = Localization.GetText("PLAY ANYWAY", 143);
-                KPurchaseButtonStrings[6] = Localization.GetText("VIEW WORLDS", 144);
+                KPurchaseButtonStrings[5] = Localization.GetText("PLAY ANYWAY", (int)StringID.Button_PlayAnyway);
+                KPurchaseButtonStrings[6] = Localization.GetText("VIEW WORLDS", (int)StringID.Button_ViewWorlds);
                 
             }
             else
@@ -486,7 +486,7 @@ namespace ObtaTix
 
                 if (FlagSettings.Platform_UsingLocalizedText == true)
                 {
-                    KPurchaseButtonStrings[2] = Localization.GetText("CANCEL", 126);
+                    KPurchaseButtonStrings[2] = Localization.GetText("CANCEL", (int)StringID.Button_Cancel);
                 }
                 else
                 {
@@ -499,7 +499,7 @@ namespace ObtaTix
 
                 if (FlagSettings.Platform_UsingLocalizedText == true)
                 {
-                    KPurchaseButtonStrings[2] = Localization.GetText("OK", 127);
+                    KPurchaseButtonStrings[2] = Localization.GetText("OK", (int)StringID.Button_OK);
                 }
                 else
                 {

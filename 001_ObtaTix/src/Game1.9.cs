@@ -45,7 +45,7 @@ String DifficultyText;
 if (FlagSettings.Platform_UsingLocalizedText == true)
 {
 //Hard
-DifficultyText = Localization.GetText("HARD", 182);
+DifficultyText = Localization.GetText("HARD", (int)StringID.Difficulty_Hard);
 }
 else
 {
@@ -62,7 +62,7 @@ DifficultyColor.G = DifficultyColor.B;
 //Unyielding
 if (FlagSettings.Platform_UsingLocalizedText == true)
 {
-DifficultyText = Localization.GetText("UNYIELDING", 183);
+DifficultyText = Localization.GetText("UNYIELDING", (int)StringID.Difficulty_Unyielding);
 }
 else
 {
@@ -71,8 +71,8 @@ DifficultyText = Localize(StringID.Fg14);
 }
 if (FlagSettings.Platform_UsingLocalizedText == true)
 {
-List<String> TotalNewText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Obbenex has several worlds.~Each one ranging in difficulty.", 184));
-List<String> TotalNewText2 = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("still easier levels in other worlds~that you have not yet completed.~Would you like to: ", 186));
+List<String> TotalNewText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Obbenex has several worlds.~Each one ranging in difficulty.", (int)StringID.Difficulty_Desc_1));
+List<String> TotalNewText2 = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("still easier levels in other worlds~that you have not yet completed.~Would you like to: ", (int)StringID.Difficulty_Desc_3));
 String TextLine1 = TotalNewText[0];
 String TextLine2 = TotalNewText[1];
 String TextLine3 = TotalNewText2[0];
@@ -82,7 +82,7 @@ String TextLine5 = TotalNewText2[2];
 DrawConcatinatedJustifiedText(TextLine1, Rescale(1.5f), Color.White, 1f, "", Rescale(3f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 135 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 DrawConcatinatedJustifiedText(TextLine2, Rescale(1.5f), Color.White, 1f, "", Rescale(3f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 155 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 //This level is Hard/Unyielding but still easier levels in other worlds~that you have not yet completed.~Would you like to:
-DrawConcatinatedJustifiedText(Localization.GetText("This level is ", 185), Rescale(1.5f), Color.White, 1f,DifficultyText, Rescale(1.5f), DifficultyColor, 1f, ", "+Localize(StringID.Fg21b), Rescale(1.5f), Color.White, 1f, Reposition(new Vector2(400, 175 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
+DrawConcatinatedJustifiedText(Localization.GetText("This level is ", (int)StringID.Difficulty_Desc_2), Rescale(1.5f), Color.White, 1f,DifficultyText, Rescale(1.5f), DifficultyColor, 1f, ", "+Localize(StringID.Fg21b), Rescale(1.5f), Color.White, 1f, Reposition(new Vector2(400, 175 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 DrawConcatinatedJustifiedText(TextLine3, Rescale(1.5f), Color.White, 1f, "", Rescale(3f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 195 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 DrawConcatinatedJustifiedText(TextLine4, Rescale(1.5f), Color.White, 1f, "", Rescale(3f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 215 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 DrawConcatinatedJustifiedText(TextLine5, Rescale(1.5f), Color.White, 1f, "", Rescale(3f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 235 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
@@ -160,9 +160,9 @@ if (PurchaseType_Level_KBonus_TBonus_NRTimePenalty_NRChain_NRTheme_NRLockedMissi
 if (FlagSettings.Platform_UsingLocalizedText == true)
 {
 //This level is Locked
-DrawConcatinatedJustifiedText(Localization.GetText("This level is locked", 91), Rescale(2f), Color.White, IAPIconScaler, "", Rescale(1.5f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 135 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
+DrawConcatinatedJustifiedText(Localization.GetText("This level is locked", (int)StringID.GameArea_Locked), Rescale(2f), Color.White, IAPIconScaler, "", Rescale(1.5f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400, 135 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 //Unlock it by completing the previous level~or unlock it early by spending knowledge.~You can also unlock it by spending knowledge.
-List<String> TotalNewText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Unlock it by completing the previous level~or unlock it early by spending knowledge.~You can also unlock it by spending knowledge.", 89));
+List<String> TotalNewText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Unlock it by completing the previous level~or unlock it early by spending knowledge.~You can also unlock it by spending knowledge.", (int)StringID.GameLevel_UnlockDesc1));
 String TextLine1 = TotalNewText[0];
 String TextLine2 = TotalNewText[1];
 DrawConcatinatedJustifiedText(TextLine1, Rescale(1.2f), Color.White, IAPIconScaler, "", Rescale(1f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2f), Color.White, 1f, Reposition(new Vector2(400, 155 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
@@ -218,7 +218,7 @@ if (K == 1 && PurchaseType_Level_KBonus_TBonus_NRTimePenalty_NRChain_NRTheme_NRL
 {
 if (FlagSettings.Platform_UsingLocalizedText == true)
 {
-DrawJustifiedText(Localization.GetText("UNLOCK", 130), Rescale(ScaleNumberTypeBy2), Reposition(KPurchadseButtonPositions[K]), Color.White, 0.8f, NewFont, pointSpritebatchbopLayer, ScreenResolution, false, true);
+DrawJustifiedText(Localization.GetText("UNLOCK", (int)StringID.Button_Unlock), Rescale(ScaleNumberTypeBy2), Reposition(KPurchadseButtonPositions[K]), Color.White, 0.8f, NewFont, pointSpritebatchbopLayer, ScreenResolution, false, true);
 }
 else
 {
@@ -293,10 +293,10 @@ if (PurchaseType_Level_KBonus_TBonus_NRTimePenalty_NRChain_NRTheme_NRLockedMissi
 if (FlagSettings.Platform_UsingLocalizedText == true)
 {
 //This level is locked
-DrawConcatinatedJustifiedText(Localization.GetText("This level is locked", 91), Rescale(2f), Color.White, 0.8f, "", Rescale(1.5f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400,135 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
+DrawConcatinatedJustifiedText(Localization.GetText("This level is locked", (int)StringID.GameArea_Locked), Rescale(2f), Color.White, 0.8f, "", Rescale(1.5f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2.5f), Color.White, 1f, Reposition(new Vector2(400,135 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 //Unlock it by completing the previous level~or unlock it early by spending knowledge.~You can also unlock it by spending knowledge.
 
-List<String> TotalNewText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Unlock it by completing the previous level~or unlock it early by spending knowledge.~You can also unlock it by spending knowledge.", 89));
+List<String> TotalNewText = BreakTextByTilde.getStringBrokeByTilde(Localization.GetText("Unlock it by completing the previous level~or unlock it early by spending knowledge.~You can also unlock it by spending knowledge.", (int)StringID.GameLevel_UnlockDesc1));
 String TextLine1 = TotalNewText[0];
 String TextLine2 = TotalNewText[1];
 DrawConcatinatedJustifiedText(TextLine1, Rescale(1.2f), Color.White * 0.5f, 0.8f, "", Rescale(1f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2f), Color.White * 0.8f, 1f, Reposition(new Vector2(400, 155 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
@@ -306,7 +306,7 @@ if (language == Language.French)
 {
 ConstMultiplier = 0.95f;
 }
-DrawConcatinatedJustifiedText(Localization.GetText("However, you don't have enough knowledge.", 90), Rescale(1.2f*ConstMultiplier), Color.White * 0.5f, 0.8f, "", Rescale(1f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2f), Color.White * 0.8f, 1f, Reposition(new Vector2(400, 195 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
+DrawConcatinatedJustifiedText(Localization.GetText("However, you don't have enough knowledge.", (int)StringID.GameLevel_UnlockDesc2), Rescale(1.2f*ConstMultiplier), Color.White * 0.5f, 0.8f, "", Rescale(1f), zygotes[0].NewColourObj.GetColour(), 1f, "", Rescale(2f), Color.White * 0.8f, 1f, Reposition(new Vector2(400, 195 + MenuAdditive)), NewFont, pointSpritebatchbopLayer, true);
 }
 else
 {

@@ -34,7 +34,7 @@ namespace ObtaTix
 
             if (FlagSettings.Platform_UsingLocalizedText)
             {
-                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("WORLDS", 0), Rescale(1.5f), Reposition(new Vector2(70 + AdjustedMenuOffset, 480 - 15)), Color.White, AdjustedMenuALpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
+                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("WORLDS", (int)Engine.Localization.StringID.WorldTitle), Rescale(1.5f), Reposition(new Vector2(70 + AdjustedMenuOffset, 480 - 15)), Color.White, AdjustedMenuALpha, NewFont, PointBlendBatch, ScreenResolution, false, true);
             }
             else
             {
@@ -202,9 +202,9 @@ namespace ObtaTix
             //Draws text in the correct language switch
             if (FlagSettings.Platform_UsingLocalizedText)
             {
-                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("QUIT", 132), PauseMenuTextSize, Reposition(new Vector2(133, 270)), Color.Black, 1.0f, NewFont, pointSpritebatchbopLayer, Vector2.Zero);
-                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("RESUME", 133), PauseMenuTextSize, Reposition(new Vector2(667, 270)), Color.Black, 1.0f, NewFont, pointSpritebatchbopLayer, Vector2.Zero);
-                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("RESTART", 134), PauseMenuTextSize, Reposition(new Vector2(400, 270)), Color.Black, 1.0f, NewFont, pointSpritebatchbopLayer, Vector2.Zero);
+                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("QUIT", (int)Engine.Localization.StringID.Button_Quit), PauseMenuTextSize, Reposition(new Vector2(133, 270)), Color.Black, 1.0f, NewFont, pointSpritebatchbopLayer, Vector2.Zero);
+                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("RESUME", (int)Engine.Localization.StringID.Button_Resume), PauseMenuTextSize, Reposition(new Vector2(667, 270)), Color.Black, 1.0f, NewFont, pointSpritebatchbopLayer, Vector2.Zero);
+                DrawJustifiedText(ObtaTix.Engine.Localization.Localization.GetText("RESTART", (int)Engine.Localization.StringID.Button_Restart), PauseMenuTextSize, Reposition(new Vector2(400, 270)), Color.Black, 1.0f, NewFont, pointSpritebatchbopLayer, Vector2.Zero);
             }
             else
             {
@@ -293,7 +293,7 @@ namespace ObtaTix
                         string up;
                         if (FlagSettings.Platform_UsingLocalizedText)
                         {
-                            up = ObtaTix.Engine.Localization.Localization.GetText("UP", 165);
+                            up = ObtaTix.Engine.Localization.Localization.GetText("UP", (int)Engine.Localization.StringID.Level_Tutorial_UP);
                         }
                         else
                         {
@@ -313,7 +313,7 @@ namespace ObtaTix
 
                             if (FlagSettings.Platform_UsingLocalizedText)
                             {
-                                up = ObtaTix.Engine.Localization.Localization.GetText("DOWN", 166);
+                                up = ObtaTix.Engine.Localization.Localization.GetText("DOWN", (int)Engine.Localization.StringID.Level_Tutorial_DOWN);
                             }
                             else
                             {
@@ -436,9 +436,9 @@ namespace ObtaTix
                     {
                         if (FlagSettings.Platform_UsingLocalizedText)
                         {
-                            Pt1 = ObtaTix.Engine.Localization.Localization.GetText("DNA SEQUENCING SUCCESSFUL", 177);
-                            Pt2 = ObtaTix.Engine.Localization.Localization.GetText("DNA SEQUENCING SUCCESSFUL", 177);
-                            Pt3 = ObtaTix.Engine.Localization.Localization.GetText("DNA SEQUENCING SUCCESSFUL", 177);
+                            Pt1 = ObtaTix.Engine.Localization.Localization.GetText("DNA SEQUENCING SUCCESSFUL", (int)Engine.Localization.StringID.ResultNotify_Success);
+                            Pt2 = ObtaTix.Engine.Localization.Localization.GetText("DNA SEQUENCING SUCCESSFUL", (int)Engine.Localization.StringID.ResultNotify_Success);
+                            Pt3 = ObtaTix.Engine.Localization.Localization.GetText("DNA SEQUENCING SUCCESSFUL", (int)Engine.Localization.StringID.ResultNotify_Success);
                         }
                         else
                         {

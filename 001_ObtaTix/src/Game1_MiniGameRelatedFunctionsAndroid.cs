@@ -930,19 +930,19 @@ namespace ObtaTix
             {
                 if (NumberOfRoundsRemaining > 3)
                 {
-                    RoundsRemainingString = Localization.GetText("You ran out of time with ", 168) + NumberOfRoundsRemaining + Localization.GetText(" rounds remaining.", 169);
+                    RoundsRemainingString = Localization.GetText("You ran out of time with ", (int)StringID.Rounds_RanOut) + NumberOfRoundsRemaining + Localization.GetText(" rounds remaining.", (int)StringID.Rounds_RoundsRemain);
                 }
                 else if (NumberOfRoundsRemaining > 1)
                 {
-                    RoundsRemainingString = Localization.GetText("You ran out of time with only 2 rounds remaining.", 170);
+                    RoundsRemainingString = Localization.GetText("You ran out of time with only 2 rounds remaining.", (int)StringID.Round_2RoundRemain);
                 }
                 else if (NumberOfRoundsRemaining == 1)
                 {
-                    RoundsRemainingString = Localization.GetText("You ran out of time with only 1 round remaining.", 171);
+                    RoundsRemainingString = Localization.GetText("You ran out of time with only 1 round remaining.", (int)StringID.Round_1RoundRemain);
                 }
                 else
                 {
-                    RoundsRemainingString = Localization.GetText("You ran out of time on the last round.", 172);
+                    RoundsRemainingString = Localization.GetText("You ran out of time on the last round.", (int)StringID.Rounds_LastRoundRemain);
                 }
             }
             else

@@ -128,7 +128,7 @@ namespace ObtaTix.Credits
             }
 
             spritebatch.Draw(Game1Instance.NumericTileSheet, Game1Instance.Reposition(this.BackButtonLoc), new Rectangle?(Game1Instance.WhitePixel2x2Rectangle), Game1Instance.BaseButtonColor, 0f, Vector2.One, Game1Instance.Reposition(this.BackButtonSize / 2f), SpriteEffects.None, 0f);
-            Game1Instance.DrawJustifiedText(Engine.Localization.Localization.GetText("BACK", 129), Game1Instance.Rescale(1.5f), Game1Instance.Reposition(this.BackButtonLoc + new Vector2(0f, 1.5f)), Color.White, 1f, Game1Instance.NewFont, Game1Instance.PointBlendBatch, ScreenResolution, false, true);
+            Game1Instance.DrawJustifiedText(Engine.Localization.Localization.GetText("BACK", (int)Engine.Localization.StringID.Button_Back), Game1Instance.Rescale(1.5f), Game1Instance.Reposition(this.BackButtonLoc + new Vector2(0f, 1.5f)), Color.White, 1f, Game1Instance.NewFont, Game1Instance.PointBlendBatch, ScreenResolution, false, true);
 
 
         }

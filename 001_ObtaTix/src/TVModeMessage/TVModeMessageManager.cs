@@ -25,7 +25,7 @@ namespace ObtaTix.TVModeMessage
                                      game1.Reposition(Game1.ReferencescreenRes),
                                      SpriteEffects.None,
                                      0);
-                game1.DrawTextWithDropShadow(ObtaTix.Engine.Localization.Localization.GetText("DOCKERROR", 438),
+                game1.DrawTextWithDropShadow(ObtaTix.Engine.Localization.Localization.GetText("DOCKERROR", (int)Engine.Localization.StringID.DockError),
                                              game1.Rescale(1),
                                              game1.Reposition(new Vector2(30, 30)),
                                              Color.White,
