@@ -410,8 +410,7 @@ namespace ObtaTix
                 {
                     NumberOfNumbersIncreaseCounter = FinalNumberofNumbersIncrease;
                 }
-                float temp = NumberOfNumbersIncreaseCounter;
-                counter2 += (int)temp;
+                counter2 += (int)NumberOfNumbersIncreaseCounter;
 
                 int Really_test_that_there_are_enough_numbers_in_the_tier = NumbersInCorrectTierThatWillBeChecked;
                 // There is one pass for each of the ten slots of each active tier. Each pass walks

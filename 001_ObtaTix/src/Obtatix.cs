@@ -177,8 +177,7 @@ namespace ObtaTix
             // This is the scale that makes ThisString as wide as MaxLengthString. A 200 px limit
             // with 400 px of text gives 0.5. Empty text measures 0 wide, and the float division
             // yields infinity rather than throwing.
-            float UnifScalar = MaxVector.X / ThisStringVector.X;
-            return UnifScalar;
+            return MaxVector.X / ThisStringVector.X;
         }
 
         private static Byte GetInversion(Byte BaseColour, float PercentInverted)

@@ -16,8 +16,7 @@ namespace Spring.Comms.TCP
 		public static string EncodeTo64(string toEncode)
 		{
 			byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
-			string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-		    return returnValue; 		
+		    return System.Convert.ToBase64String(toEncodeAsBytes); 		
      	}
     }
 

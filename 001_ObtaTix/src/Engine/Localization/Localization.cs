@@ -27,14 +27,12 @@ namespace ObtaTix.Engine.Localization
         public static bool SetupLocalization(int maxStringIDs, int maxLanguages, string[] languageEnumToString, string localizationRootPath)
         {
             // Setup is done by the engine; the return value is passed through unchanged.
-            bool rtn = SEngine.Localization.Localization.SetupLocalization(maxStringIDs, maxLanguages, languageEnumToString,localizationRootPath);
-            return rtn;
+            return SEngine.Localization.Localization.SetupLocalization(maxStringIDs, maxLanguages, languageEnumToString,localizationRootPath);
         }
 
         public static bool ReloadLocalization()
         {
-            bool rtn = SEngine.Localization.Localization.ReloadLocalization();
-            return rtn;
+            return SEngine.Localization.Localization.ReloadLocalization();
             
         }
         /// <summary>
@@ -42,8 +40,7 @@ namespace ObtaTix.Engine.Localization
         /// </summary>
         public static string GetText(String str, int id)
         {
-            string rtn = SEngine.Localization.Localization.GetText(str, id);
-            return rtn;
+            return SEngine.Localization.Localization.GetText(str, id);
             
         }
 
