@@ -7,7 +7,7 @@ using Xunit;
 namespace ObtaTix.Tests.Game
 {
     /// <summary>
-    /// The rules the jobs rest on, through the game's own methods on a game run to the menu or into
+    /// The game's rules of play, through the game's own methods on a game run to the menu or into
     /// a level: chain and score, rank from score, knowledge earned.
     /// </summary>
     [Collection("Game")]

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace ObtaTix.Tests.SocialServer
 {
-    // SpringSocial's server jobs as the game drives them (SocialManagerMain.UpdateSocialManager each frame), against the
+    // SpringSocial's server requests as the game drives them (SocialManagerMain.UpdateSocialManager each frame), against the
     // stand-in server on a free loopback port named by SPRING_SERVER. SpringSocial talks through SpringCommManager.Singleton.
     [Collection("SpringCommManager.Singleton")]
     public class SocialServerTests : IDisposable

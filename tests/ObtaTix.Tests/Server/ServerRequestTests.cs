@@ -16,8 +16,8 @@ using Xunit;
 
 namespace ObtaTix.Tests.Server
 {
-    // SpringCommManager's jobs against the stand-in server on a free loopback port, each test with its own server and managers.
-    public class ServerJobTests
+    // What SpringCommManager does against the stand-in server on a free loopback port, each test with its own server and managers.
+    public class ServerRequestTests
     {
         public class Hang : DataPacket
         {
