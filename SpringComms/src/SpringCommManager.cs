@@ -99,7 +99,7 @@ namespace Spring.Comms
             PushProcessManager = new PushProcessorManager();
 
             TCPSocketInterManager.AddInterface(this);
-            GeneralRijin = StringCipher.GetRijndaelManaged(GeneralUserHashKey, ref GeneralRijinHashKey);
+            GeneralRijin = StringCipher.GetRijndael(GeneralUserHashKey, ref GeneralRijinHashKey);
         }
 
         public void Initialize()

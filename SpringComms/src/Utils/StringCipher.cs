@@ -128,7 +128,7 @@ namespace Spring.Comms.Utils
         private static byte[] initVectorBytes = Encoding.UTF8.GetBytes(initVector);
         private static byte[] plainSalt = Encoding.UTF8.GetBytes("SALT_PLACEHOLDER");
 
-        public static Rijndael GetRijndaelManaged(String inCommunicationKey, ref byte[] inPassword)
+        public static Rijndael GetRijndael(String inCommunicationKey, ref byte[] inPassword)
         {
             byte[] CommKeyBytes = Encoding.UTF8.GetBytes(inCommunicationKey);
             Rfc2898DeriveBytes password = new Rfc2898DeriveBytes(CommKeyBytes, plainSalt, 4096);

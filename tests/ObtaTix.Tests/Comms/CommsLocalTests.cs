@@ -48,7 +48,7 @@ namespace ObtaTix.Tests.Comms
             Assert.Equal(text, StringCipher.Decrypt(sealedText, "pass"));
 
             byte[] key = null;
-            Rijndael rijn = StringCipher.GetRijndaelManaged("comm key", ref key);
+            Rijndael rijn = StringCipher.GetRijndael("comm key", ref key);
             Assert.Equal(256, rijn.BlockSize);
             string viaKey = StringCipher.Encrypt(text, rijn, ref key);
             Assert.Equal(text, StringCipher.Decrypt(viaKey, rijn, ref key));
