@@ -223,7 +223,7 @@ namespace ObtaTix
 
 
             // The accuracy breakdown is drawn only when the level result is a win.
-            if (LevelActiveWonOrFailed == 1)
+            if (LevelActiveWonOrFailed == Gamestates.LevelWon)
             {
                 foreach (ResultsAccuracy ra in resultsaccuracy)
                 {
@@ -411,7 +411,7 @@ namespace ObtaTix
         public void SetUpLevelSuccess()
         {
             SetUpReultsMusic();
-            LevelActiveWonOrFailed = 1;
+            LevelActiveWonOrFailed = Gamestates.LevelWon;
             // All entries are switched off first so that the loop below can claim them again from
             // the start of the list.
             foreach (LevelCompleteFontText l in levelcompletefonttext)

@@ -76,7 +76,7 @@ namespace ObtaTix
                 {
                     // Pausing is only allowed while the level is still in play (state 0). It is
                     // ignored once the level is won, lost or timed out.
-                    if (LevelActiveWonOrFailed == 0)
+                    if (LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                     {
 
 
@@ -142,21 +142,21 @@ namespace ObtaTix
                         // real seconds (divide by 1). Example: a scale of 30 in normal play is 3 s
                         // left.
                         float TimerDivide = 10f; 
-                        if (TimeAttack && LevelActiveWonOrFailed == 0 && !DebugMode)
+                        if (TimeAttack && LevelActiveWonOrFailed == Gamestates.NoLevelActive && !DebugMode)
                         {
                             TimeRemainingScale.X -= DeltaTime;
                             TimerDivide = 1f; 
                         }
                         else
                         {
-                            if (LevelActiveWonOrFailed == 0 && !DebugMode)
+                            if (LevelActiveWonOrFailed == Gamestates.NoLevelActive && !DebugMode)
                             {
                                 TimeRemainingScale.X -= DeltaTime * 10;
                             }
                         }
 
 
-                        if (LevelActiveWonOrFailed == 0)
+                        if (LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                         {
                             if (TimeRemainingScale.X > 0)
                             {
@@ -227,12 +227,12 @@ namespace ObtaTix
                         // later frame while the timer stays below zero.
                         if (TimeRemainingScale.X < 0)
                         {
-                            if(LevelActiveWonOrFailed != 4)
+                            if(LevelActiveWonOrFailed != Gamestates.LevelLostVictory)
                             {
                                 SetUpTimeOut(); 
 
                             }
-                            LevelActiveWonOrFailed = 4; // timed out 
+                            LevelActiveWonOrFailed = Gamestates.LevelLostVictory; // timed out 
                             modestart = true; 
                             foreach (LevelNames ln in levelnames)
                             {
@@ -595,7 +595,7 @@ namespace ObtaTix
 
                         UpdateLevelComplete();
                     }
-                    if (LevelActiveWonOrFailed == 0)
+                    if (LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                     {
 
                         if (gamepaused == false)
@@ -622,7 +622,7 @@ namespace ObtaTix
 
 
                     bool PlayOnce = false;
-                    if (LevelActiveWonOrFailed == 0)
+                    if (LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                     {
 
                         // Each touch point is checked separately. clicked is indexed by touch, so
@@ -953,7 +953,7 @@ namespace ObtaTix
                                                         // finish the round together.
                                                         if (NumberOfRoundsRemaining <= 0)
                                                         {
-                                                            if (LevelActiveWonOrFailed == 0)
+                                                            if (LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                                                             {
 
                                                                 if (!PlayOnce)
@@ -1118,7 +1118,7 @@ namespace ObtaTix
 
                         // On a win, up to 8 rising cascade notes play, one every CascdeTimerStatic
                         // seconds.
-                        if (LevelActiveWonOrFailed == 1)
+                        if (LevelActiveWonOrFailed == Gamestates.LevelWon)
                         {
                             CascadeTimer -= DeltaTime;
                             if (CascadeTimer < 0)
@@ -1195,7 +1195,7 @@ namespace ObtaTix
                                 rs2.SetAllColours(0, 0, 0, 0, 0, 0);
                             }
                         }
-                        if(LevelActiveWonOrFailed == 4)
+                        if(LevelActiveWonOrFailed == Gamestates.LevelLostVictory)
                         {
                             foreach (LevelNames ln in levelnames)
                             {

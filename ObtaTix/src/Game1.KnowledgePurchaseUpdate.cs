@@ -560,7 +560,7 @@ namespace ObtaTix
 
             // NavCnfirm/NavBack are only read when alpha is already 1. In that state the outer
             // block below never runs, so they feed only the branch for range 4.
-            if (LevelActiveWonOrFailed == 0 && KnowldgePurchaseAlpha == 1)
+            if (LevelActiveWonOrFailed == Gamestates.NoLevelActive && KnowldgePurchaseAlpha == 1)
             {
                 NavCnfirm = obbenexplayer.inputmap.CheckActivate(true, GamePadButtonType.Confirm);
                 NavBack = obbenexplayer.inputmap.CheckActivate(true, GamePadButtonType.Back);

@@ -142,7 +142,7 @@ namespace ObtaTix
                 this.ChainCounter = 0;
                 this.ChainTimer = this.chainTimerDefault;
                 this.levelscomplete = 0;
-                this.LevelActiveWonOrFailed = 0;
+                this.LevelActiveWonOrFailed = Gamestates.NoLevelActive;
                 this.levelcomplete = true;
                 // This copies the time after the unlock bonus has been added. TimeRemainingScale
                 // therefore starts from the bonus-adjusted total.
@@ -246,7 +246,7 @@ namespace ObtaTix
                     this.ChainCounter = 0;
                     this.ChainTimer = this.chainTimerDefault;
                     this.levelscomplete = 0;
-                    this.LevelActiveWonOrFailed = 0;
+                    this.LevelActiveWonOrFailed = Gamestates.NoLevelActive;
                     this.levelcomplete = true;
                     TimeRemainingScale = Game1.TimeRemaining;
                     this.CurrentScore = 0f;

@@ -372,7 +372,7 @@ namespace ObtaTix {
                     CanMouseClick = false;
                     // The score is stored only on a win or in survival mode. It is truncated to an
                     // int, so a score of 123.9 is saved as 123.
-                    if (LevelActiveWonOrFailed == 1 || survivalmode) {
+                    if (LevelActiveWonOrFailed == Gamestates.LevelWon || survivalmode) {
                         foreach (LevelStats levelstatss in levelstats) {
                             if (levelstatss.Level == ActiveLevel && CurrentScore > levelstatss.hiscore) {
                                 levelstatss.hiscore = (int)CurrentScore;
@@ -399,7 +399,7 @@ namespace ObtaTix {
                         leveleffectss.speed = 50;
                         leveleffectss.SetTargetColours(0, 0, 0);
                     }
-                    if (LevelActiveWonOrFailed == 1 || survivalmode) {
+                    if (LevelActiveWonOrFailed == Gamestates.LevelWon || survivalmode) {
                         foreach (LevelStats levelstatss in levelstats) {
                             if (levelstatss.Level == ActiveLevel && CurrentScore > levelstatss.hiscore) {
                                 levelstatss.hiscore = (int)CurrentScore;

@@ -321,7 +321,7 @@ namespace ObtaTix
             }
             if (cnt == 9)
             {
-                if (mode == 0 && LevelActiveWonOrFailed == 0)
+                if (mode == 0 && LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                 {
                     // From the main menu, going back happens only at full zoom 20 while the menu
                     // is faded.

@@ -240,7 +240,7 @@ namespace ObtaTix
             {
                 // In time attack, unless the level has failed (state 4), bonus strings replace the
                 // failure message.
-                if (TimeAttack && LevelActiveWonOrFailed != 4)
+                if (TimeAttack && LevelActiveWonOrFailed != Gamestates.LevelLostVictory)
                 {
                     DrawKnowledgeBonusStrings(ThisAlpha);
                 }
@@ -266,7 +266,7 @@ namespace ObtaTix
                 }
             }
             // Retry and shop appear only on failure, once the zoom has started.
-            if (LevelActiveWonOrFailed == 4 && FreezeZoom > 1)
+            if (LevelActiveWonOrFailed == Gamestates.LevelLostVictory && FreezeZoom > 1)
             {
                 float fAddedButtonAlpha = 1;
                 // This fades the buttons in over FreezeZoom 1.75 to 2: at 1.875 the factor is 0.5.

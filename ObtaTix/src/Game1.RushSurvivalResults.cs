@@ -114,7 +114,7 @@ namespace ObtaTix
                     BypassMissionInfo = false;
                     ExitToDNABalls();
 
-                    if (ListensetoTrue && LevelActiveWonOrFailed != 4)
+                    if (ListensetoTrue && LevelActiveWonOrFailed != Gamestates.LevelLostVictory)
                     {//if true go to matching zygote screen,if not in demo
                         GoBackToZygoteScreen();
                         BypassMissionInfo = true;

@@ -286,7 +286,7 @@ namespace ObtaTix
                 for (int i = 0; i < explodingbox.Count; i++)
                 {
                     // Exploding boxes draw only while the level state is 0 or 2.
-                    if (LevelActiveWonOrFailed == 0 || LevelActiveWonOrFailed == 2)
+                    if (LevelActiveWonOrFailed == Gamestates.NoLevelActive || LevelActiveWonOrFailed == 2)
                     {
                         if (explodingbox[i].active)
                         {
@@ -335,7 +335,7 @@ namespace ObtaTix
                         }
                     }
 
-                    if (pausemenuactive == false && LevelActiveWonOrFailed == 0)
+                    if (pausemenuactive == false && LevelActiveWonOrFailed == Gamestates.NoLevelActive)
                     {
                         // 'Pause' button
                         blendbatch.Draw(NumericTileSheet, Reposition(new Vector2(770, 10)), WhitePixelRectangle, new Color(200, 200, 200), 0, Vector2.Zero, Reposition(new Vector2(5, 13)), SpriteEffects.None, 0);
@@ -405,7 +405,7 @@ namespace ObtaTix
                 }
             }
 
-            if (LevelActiveWonOrFailed == 0 && !survivalmode && !DebugMode)
+            if (LevelActiveWonOrFailed == Gamestates.NoLevelActive && !survivalmode && !DebugMode)
             {
                 foreach (DNAMenuBalls balls in IngameBalls)
                 {

@@ -242,7 +242,7 @@ namespace ObtaTix
 
         public string ScoreString;
         public float CurrentScore = 0;
-        public int LevelActiveWonOrFailed = 0;
+        public int LevelActiveWonOrFailed = Gamestates.NoLevelActive;
 
 
        public bool LevelTimeUpFail = false;

@@ -843,7 +843,7 @@ namespace ObtaTix
 
                 // Scores are saved and achievements checked only on a win, or in survival mode
                 // whatever the outcome.
-                if (LevelActiveWonOrFailed == 1 || survivalmode == true)
+                if (LevelActiveWonOrFailed == Gamestates.LevelWon || survivalmode == true)
                 {
 
                     SetUpNewHighScoreandAwardKnowledge();
@@ -999,7 +999,7 @@ namespace ObtaTix
                 // Stars animate only when knowledge was earned, or in time attack unless the
                 // result is 4.
                 if (NewKnowedgeEarned == true || (TimeAttack == true &&
-                    LevelActiveWonOrFailed != 4))
+                    LevelActiveWonOrFailed != Gamestates.LevelLostVictory))
                 {
                      for (int a = 0; a < 5; a++)
                 {
@@ -1059,7 +1059,7 @@ namespace ObtaTix
                 }
                 }
                 // Controller navigation of the retry options runs only when the level was not won.
-                if(LevelActiveWonOrFailed!=1 && controllermatrix.UpdateResults(obbenexplayer, DeltaTime,CurrentWorld==4))
+                if(LevelActiveWonOrFailed!=Gamestates.LevelWon && controllermatrix.UpdateResults(obbenexplayer, DeltaTime,CurrentWorld==4))
                 {
                     PlayButtonSound(0, false, true, 1f, 0.6f);
 
@@ -1081,7 +1081,7 @@ namespace ObtaTix
 
                     ExitToDNABalls();
                     if (ZoomToZygote == true && 
-                        LevelActiveWonOrFailed != 4)
+                        LevelActiveWonOrFailed != Gamestates.LevelLostVictory)
                     {
                         GoBackToZygoteScreen();
                         BypassMissionInfo = true;

@@ -721,7 +721,7 @@ namespace ObtaTix
      {
           Vector2  origin;
 
-            if (LevelActiveWonOrFailed == 4)//Fail
+            if (LevelActiveWonOrFailed == Gamestates.LevelLostVictory)//Fail
             {
                     origin = ScoreFont.MeasureString(stringLevelFailed);
                     origin = origin / 2;
@@ -733,7 +733,7 @@ namespace ObtaTix
                     // NewLocation.
                     spriteBatch.DrawString(ScoreFont, RoundThatAreLeftstring, Game1Instance.Reposition(new Vector2(400, 235)), new Color((int)red,(int)green,(int)blue), 0, origin, 0.4f, SpriteEffects.None, 0);
             }
-            if (LevelActiveWonOrFailed == 1)//pass
+            if (LevelActiveWonOrFailed == Gamestates.LevelWon)//pass
             {
                 if (GamePerformance == 0)
                 {
