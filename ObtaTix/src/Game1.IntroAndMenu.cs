@@ -177,8 +177,8 @@ namespace ObtaTix
 						{
 							A.SetAllColours(255, 255, 255, 0, 0, 0);
 							A.active = true;
-                            PlaySoundEffect(InGameMusic, 1f, 0);
 						}
+                        PlaySoundEffect(InGameMusic, 1f, 0);
 
 					}
 					if (introstate > 0)
