@@ -384,13 +384,11 @@ namespace ObtaTix
 
         public void SetTheScreenRes(int ScreenWidth, int ScreenHeight)
         {
-            // The first viewport added is a fresh default one, and vp is a struct, so the list
-            // keeps a copy. Setting vp's fields afterward changes only later adds, and in the
-            // single-screen branch the list keeps only that default entry.
+            // vp is a struct, so the list keeps a copy of it as it is when added: each screen's
+            // fields are set before its add.
             vp = new Viewport();
             viewports = new List<Viewport>();
 
-            viewports.Add(vp);
             if (FlagSettings.Platform_DualScreen)
             {
                 if (FlagSettings.PlatformIs3DS)
@@ -440,15 +438,15 @@ namespace ObtaTix
             {
                 vp.Width = ScreenWidth;
                 vp.Height = ScreenHeight;
+                viewports.Add(vp);
             }
         }
 
         #region DrawGame
         /// <summary>
         /// Draws the frame once per viewport, so DrawLoop and every sprite batch Begin/End pair run
-        /// again for each entry. When viewports came from SetTheScreenRes on a dual-screen
-        /// platform, entry 0 is a default Viewport added before the real ones, so the list holds
-        /// three entries.
+        /// again for each entry: one on a single screen, the top then the bottom screen on dual
+        /// screen.
         /// </summary>
         private void BeginRenderSplitScreen(GraphicsDevice GraphicsDevice, ref SpriteBatch pointSpriteBatch, ref SpriteBatch spriteBatch, ref SpriteBatch spritebatchTopLayer, Game1 Game1Instance, FPSCounter fpscounter, float DeltaTime, SpriteFont GameFont)
         {

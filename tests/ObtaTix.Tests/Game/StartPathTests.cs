@@ -28,6 +28,9 @@ namespace ObtaTix.Tests.Game
             using (GameDriver d = new GameDriver())
             {
                 Assert.Equal(6, d.Game.mode);
+                // One screen: one viewport, the size of the back buffer.
+                var viewport = Assert.Single(d.Get<System.Collections.Generic.List<Microsoft.Xna.Framework.Graphics.Viewport>>("viewports"));
+                Assert.Equal(d.Game.GraphicsDevice.PresentationParameters.Bounds.Size, viewport.Bounds.Size);
                 bool seenIntro = false, seenLogo = false;
                 int menuFrames = 0;
                 for (int i = 0; i < 600 && menuFrames < 30; i++)
